@@ -2,17 +2,14 @@ using System;
 
 namespace Services
 {
-    public class StringTools
+    public static class StringTools
     {
-        public StringTools()
-        { }
-
         /// <summary>
         /// Convert double to string
         /// </summary>
         /// <param name="d">input</param>
         /// <returns>The string</returns>
-        public static string DTS(double d)
+        public static string DTS(this double d)
         {
             bool minus = false;
             if (d < 0)

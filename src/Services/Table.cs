@@ -428,7 +428,7 @@ namespace Services
 			if(HasSum)hasSum=true;
 		}
 
-		public void AddRow(object[] data)
+		public void AddRow(params object[] data)
 		{
 			rows.Add(data);
 
