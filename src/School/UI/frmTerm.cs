@@ -85,17 +85,18 @@ namespace School.UI
 				}
 				else
 				{
-					Term=new Term();
-					Term.TName=cmbTerm.SelectedItem.ToString();
-					Term.TYear=dudYear.SelectedItem.ToString();
-					Term.TSchool=theschool;
-					Term.Connection=theschool.Connection;
+					Term newTerm=new Term();
+					newTerm.TName=cmbTerm.SelectedItem.ToString();
+					newTerm.TYear=dudYear.SelectedItem.ToString();
+					newTerm.TSchool=theschool;
+					newTerm.Connection=theschool.Connection;
 					System.Collections.Generic.List<Term> termList=theschool.GetAllTerms();
 					foreach(Term term in termList)
 					{
-						if(term.TName==Term.TName && term.TYear==Term.TYear)throw new Exception("اين ترم قبلا وارد شده است");
+						if(term.TName==newTerm.TName && term.TYear==newTerm.TYear)throw new Exception("اين ترم قبلا وارد شده است");
 					}
-					Term.Save();
+					newTerm.Save();
+					Term=newTerm;
 
 				}
                 Close();
