@@ -280,7 +280,7 @@ namespace School.UI
             item.SubItems[0] = c.CMajor.MName;
             item.SubItems[1] = c.CMajor.GetMajorCode();
             item.SubItems[2] = c.CCourseDuration;
-            item.SubItems[3] = c.CWeeklyDuration.ToString();
+            item.SubItems[3] = c.CWeeklyDuration;
             item.SubItems[4] = c.CStartDate;
             item.SubItems[5] = c.CEndDate;
             item.SubItems[6] = c.CSecondTheoricalDate;

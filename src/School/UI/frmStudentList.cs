@@ -132,8 +132,8 @@ namespace School.UI
             // Values must follow the column Index order 0–13 set in the designer.
             // UpdateStudentInList writes the same positions, so both must change together. The
             // Student is stored as the item's tag, and Update and Delete look rows up by it.
-            this.gListView1.AddItem(true, NewStudent, new object[] { NewStudent.StFirstName,
-                                                                     NewStudent.StLastName,
+            this.gListView1.AddItem(true, NewStudent, new object[] { NewStudent.StLastName,
+                                                                     NewStudent.StFirstName,
                                                                      NewStudent.StFatherName,
                                                                      NewStudent.StSertificateID,
                                                                      NewStudent.StBirthCity,
@@ -149,23 +149,22 @@ namespace School.UI
         }
 
         /// <summary>
-        /// SubItems indices mirror the array order in AddStudentToListView. Numeric grades are
-        /// turned into text here with ToString.
+        /// SubItems indices mirror the array order in AddStudentToListView.
         /// </summary>
         private void UpdateStudentInList(School.DomainClasses.Student s, RALVORIA.UI.GListViewItem item)
         {
             item.Tag = s;
-            item.SubItems[0] = s.StFirstName;
-            item.SubItems[1] = s.StLastName;
+            item.SubItems[0] = s.StLastName;
+            item.SubItems[1] = s.StFirstName;
             item.SubItems[2] = s.StFatherName;
             item.SubItems[3] = s.StSertificateID;
             item.SubItems[4] = s.StBirthCity;
             item.SubItems[5] = s.StBirthYear;
             item.SubItems[6] = s.StNationalCode;
-            item.SubItems[7] = s.StTheoricalResult.ToString();
-            item.SubItems[8] = s.StOperableResult.ToString();
-            item.SubItems[9] = s.StAverage.ToString();
-            item.SubItems[10] = s.StuPercentAverage.ToString();
+            item.SubItems[7] = s.StTheoricalResult;
+            item.SubItems[8] = s.StOperableResult;
+            item.SubItems[9] = s.StAverage;
+            item.SubItems[10] = s.StuPercentAverage;
             item.SubItems[11] = s.StuLevel;
             item.SubItems[12] = s.StuResult;
             item.SubItems[13] = s.StuTeacher;
