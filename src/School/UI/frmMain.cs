@@ -351,7 +351,7 @@ namespace School.UI
         }
 
         /// <summary>
-        /// The backup is a compressed copy of School.mdb taken from the application's startup
+        /// The backup is a compressed copy of school.mdb taken from the application's startup
         /// folder. It is saved under a name the user picks with the .sbk extension.
         /// </summary>
         private void CreateBackup()
@@ -364,7 +364,7 @@ namespace School.UI
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                ZipCompress.Compress(Application.StartupPath + "\\School.mdb", sf.FileName);
+                ZipCompress.Compress(Application.StartupPath + "\\school.mdb", sf.FileName);
             }
             catch (Exception x) { RALVORIA.UI.FMessageBox.ShowError(x.Message); return; }
             finally { this.Cursor = Cursors.Default; }
@@ -373,7 +373,7 @@ namespace School.UI
         }
 
         /// <summary>
-        /// Restoring decompresses the chosen .sbk file over School.mdb in the startup folder. This
+        /// Restoring decompresses the chosen .sbk file over school.mdb in the startup folder. This
         /// replaces the database the application is currently working with.
         /// </summary>
         private void RestoreBackup()
@@ -386,7 +386,7 @@ namespace School.UI
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                ZipCompress.Decompress(of.FileName, Application.StartupPath + "\\School.mdb");
+                ZipCompress.Decompress(of.FileName, Application.StartupPath + "\\school.mdb");
 
             }
             catch (Exception x) { RALVORIA.UI.FMessageBox.ShowError(x.Message); return; }
