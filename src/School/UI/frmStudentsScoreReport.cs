@@ -145,7 +145,7 @@ namespace School.UI
             // These settings are applied for every page, so all pages come out landscape with the
             // same margins. The wider right and bottom margins leave room for binding and the
             // footer.
-            e.PageSettings.Landscape = true;
+            e.PageSettings.PaperSize = new PaperSize(e.PageSettings.PaperSize.PaperName, e.PageSettings.PaperSize.Height, e.PageSettings.PaperSize.Width);
             e.PageSettings.Margins.Top = MPrinter.CTI(0.5);
             e.PageSettings.Margins.Bottom = MPrinter.CTI(1.5);
             e.PageSettings.Margins.Left = MPrinter.CTI(0.5);
@@ -185,6 +185,7 @@ namespace School.UI
 
             FillTable();
 
+            printDocument1.PrintController = new BitmapPrintController();
             printDocument1.Print();
         }
 
