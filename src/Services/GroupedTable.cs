@@ -343,7 +343,7 @@ namespace  Services
             {
                 int off = 3;
                 Rectangle r7 = new Rectangle(r6.Left + off, r6.Top + off, r6.Width - (off * 2), r6.Height - (off * 2));
-                exePath = Application.StartupPath + @"\Logo.jpg";
+                exePath = System.IO.Path.Combine(Application.StartupPath, "Logo.jpg");
                 gr.DrawImage(Bitmap.FromFile(exePath), r7);
             }
             catch
