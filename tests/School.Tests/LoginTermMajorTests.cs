@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using School.DomainClasses;
+using School.UI;
+using Xunit;
+
+namespace School.Tests
+{
+    public class LoginTermMajorTests
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Field<T>(Form form, string name) => (T)form.GetType().GetField(name, Private).GetValue(form);
+
+        static void Type(Form form, params string[] nameText)
+        {
+            for (int i = 0; i < nameText.Length; i += 2)
+                Field<TextBox>(form, nameText[i]).Text = nameText[i + 1];
+        }
+
+        // Runs a handler, answering each message box it shows (Yes to a question); returns how many it showed.
+        static int Click(Form form, string handler)
+        {
+            List<Form> boxes = new List<Form>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && !f.InvokeRequired && !boxes.Contains(f)).ToList())
+                {
+                    boxes.Add(box);
+                    box.DialogResult = DialogResult.Yes;
+                }
+            };
+            timer.Start();
+            form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { null, EventArgs.Empty });
+            timer.Dispose();
+            return boxes.Count;
+        }
+
+        static DomainClasses.School SchoolWithHandler()
+        {
+            DomainClasses.School school = TestDatabase.CreateSchool();
+            typeof(frmMain).Assembly.GetType("School.MainClass").GetField("schoolHandler")
+                .SetValue(null, new SchoolHandler { Connection = school.Connection });
+            return school;
+        }
+
+        static frmMajor NewMajorForm(DomainClasses.School school, string code)
+        {
+            frmMajor form = new frmMajor(school);
+            Type(form, "txtMName", "کامپیوتر", "txtMStandardNo", code, "txtMMinEducation", "دیپلم", "txtMTheoricalDuration", "40",
+                "txtMOperableDuration", "60", "txtMObserveDuration", "10", "txtMProjectDuration", "5", "txtMStartValidationDate", "1390/01/01",
+                "txtMEndValidationDate", "1395/01/01", "txtMPreCourse", "ندارد", "txtMDaraje", "2", "txtMDescription", "توضیح");
+            return form;
+        }
+
+        [Fact]
+        public void LoginOpensOnlyWithTheStoredPassword()
+        {
+            frmPassword form = new frmPassword("رمز");
+            Type(form, "txtPassword", "رم");
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.NotEqual(DialogResult.OK, form.DialogResult);
+            Type(form, "txtPassword", "رمز");
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+        }
+
+        [Fact]
+        public void TermDialogSavesACorrectedNewTermAfterARefusedDuplicate()
+        {
+            DomainClasses.School school = TestDatabase.CreateSchool();
+            new Term(0, "ديماه", school, "1386-1385").Save();
+            frmTerm form = new frmTerm(school);
+            form.GetType().GetMethod("frmTerm_Load", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+            Field<ComboBox>(form, "cmbTerm").SelectedItem = "ديماه";
+            Field<DomainUpDown>(form, "dudYear").SelectedItem = "1386-1385";
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Null(form.ModifiedTerm);
+            Field<DomainUpDown>(form, "dudYear").SelectedItem = "1387-1386";
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            Assert.Equal(new[] { "1386-1385", "1387-1386" }, school.GetAllTerms().Select(t => t.TYear));
+            Assert.Equal(school.GetAllTerms()[1].TID, form.ModifiedTerm.TID);
+        }
+
+        [Fact]
+        public void MajorDialogSavesAndEditsEveryField()
+        {
+            DomainClasses.School school = SchoolWithHandler();
+            frmMajor form = NewMajorForm(school, "A-105");
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            form = new frmMajor(form.ModifiedMajor);
+            form.GetType().GetMethod("frmMajor_Load", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+            Type(form, "txtMName", "برق", "txtMProjectDuration", "7");
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            Major m = school.GetAllMajors().Single();
+            Assert.Equal((form.ModifiedMajor.MID, "برق", "A-105", "دیپلم", 40.0, 60.0, 10.0, 7.0, "1390/01/01", "1395/01/01", "ندارد", "2", "توضیح"),
+                (m.MID, m.MName, m.MStandardNo, m.MMinEducation, m.MTheoricalDuration, m.MOperableDuration, m.MObserveDuration, m.MProjectDuration,
+                m.MStartValidationDate, m.MEndValidationDate, m.MPreCourse, m.MDaraje, m.MDescription));
+        }
+
+        [Fact]
+        public void NewMajorWithATakenStandardNumberIsRefused()
+        {
+            DomainClasses.School school = SchoolWithHandler();
+            Click(NewMajorForm(school, "A-105"), "btnOK_Click");
+            frmMajor form = NewMajorForm(school, "A-105");
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Null(form.ModifiedMajor);
+            Assert.Single(school.GetAllMajors());
+        }
+
+        [Fact]
+        public void MajorDurationsMustBeWholeNumbers()
+        {
+            DomainClasses.School school = SchoolWithHandler();
+            frmMajor form = NewMajorForm(school, "A-105");
+            Type(form, "txtMObserveDuration", "1.5");
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Empty(school.GetAllMajors());
+        }
+
+        [Fact]
+        public void TermListKeepsATermWithACourseAndDeletesOneWithout()
+        {
+            DomainClasses.School school = TestDatabase.CreateSchool();
+            Term used = new Term(0, "ديماه", school, "1386-1385");
+            used.Save();
+            new Term(0, "خردادماه", school, "1386-1385").Save();
+            Major major = new Major(school.Connection, 0, "کامپیوتر", "A-105", "", 1, 1, 1, 1, "", "", "", "", "");
+            major.Save();
+            new Course(0, major, used, "", "", "", "", 1, 1).Save();
+            frmTermList form = new frmTermList(school);
+            form.GetType().GetMethod("frmTermList_Load", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+            object list = Field<object>(form, "gListView1");
+            Func<int> rows = () => ((System.Collections.IList)list.GetType().GetMethod("GetRealItems").Invoke(list, null)).Count;
+            list.GetType().GetMethod("SelectItem", new[] { typeof(int) }).Invoke(list, new object[] { 0 });
+            Assert.Equal(2, Click(form, "btnDelete_Click"));
+            Assert.Equal(2, rows());
+            list.GetType().GetMethod("SelectItem", new[] { typeof(int) }).Invoke(list, new object[] { 1 });
+            Assert.Equal(1, Click(form, "btnDelete_Click"));
+            Assert.Equal(1, rows());
+            Assert.Equal(used.TID, school.GetAllTerms().Single().TID);
+        }
+    }
+}
