@@ -43,8 +43,7 @@ namespace School.Tests
         static DomainClasses.School SchoolWithHandler()
         {
             DomainClasses.School school = TestDatabase.CreateSchool();
-            typeof(frmMain).Assembly.GetType("School.MainClass").GetField("schoolHandler")
-                .SetValue(null, new SchoolHandler { Connection = school.Connection });
+            MainClass.schoolHandler = new SchoolHandler { Connection = school.Connection };
             return school;
         }
 
@@ -124,7 +123,7 @@ namespace School.Tests
         }
 
         [Fact]
-        public void TermListKeepsATermWithACourseAndDeletesOneWithout()
+        public void TermListKeepsTheCurrentTermAndATermWithACourse()
         {
             DomainClasses.School school = TestDatabase.CreateSchool();
             Term used = new Term(0, "ديماه", school, "1386-1385");
@@ -135,14 +134,17 @@ namespace School.Tests
             new Course(0, major, used, "", "", "", "", 1, 1).Save();
             frmTermList form = new frmTermList(school);
             form.GetType().GetMethod("frmTermList_Load", Private).Invoke(form, new object[] { null, EventArgs.Empty });
-            object list = Field<object>(form, "gListView1");
-            Func<int> rows = () => ((System.Collections.IList)list.GetType().GetMethod("GetRealItems").Invoke(list, null)).Count;
-            list.GetType().GetMethod("SelectItem", new[] { typeof(int) }).Invoke(list, new object[] { 0 });
+            RALVORIA.UI.GListView list = Field<RALVORIA.UI.GListView>(form, "gListView1");
+            list.SelectItem(0);
             Assert.Equal(2, Click(form, "btnDelete_Click"));
-            Assert.Equal(2, rows());
-            list.GetType().GetMethod("SelectItem", new[] { typeof(int) }).Invoke(list, new object[] { 1 });
+            Assert.Equal(2, list.GetRealItems().Count);
+            list.SelectItem(1);
+            school.SCurrentTerm = (Term)list.SelectedItem.Tag;
             Assert.Equal(1, Click(form, "btnDelete_Click"));
-            Assert.Equal(1, rows());
+            Assert.Equal(2, list.GetRealItems().Count);
+            school.SCurrentTerm = used;
+            Assert.Equal(1, Click(form, "btnDelete_Click"));
+            Assert.Single(list.GetRealItems());
             Assert.Equal(used.TID, school.GetAllTerms().Single().TID);
         }
     }

@@ -80,7 +80,10 @@ namespace School.UI
             {
                 if (gListView1.SelectedItem != null)
                 {
-                    if (FMessageBox.ShowQuestion("آيا مطمئن هستيد؟") == DialogResult.Yes)
+                    // The school keeps the current term's tID, and a start finds no term for a deleted one.
+                    if (theschool.SCurrentTerm != null && (gListView1.SelectedItem.Tag as Term).TID == theschool.SCurrentTerm.TID)
+                        FMessageBox.ShowWarning("ترم جاری قابل حذف نیست.");
+                    else if (FMessageBox.ShowQuestion("آيا مطمئن هستيد؟") == DialogResult.Yes)
                     {
                         (gListView1.SelectedItem.Tag as Term).Delete();
                         gListView1.DeleteSelectedItem();
