@@ -406,6 +406,7 @@ namespace School.UI
             try
             {
                 school.SetPassword(F.newPassword);
+                school.Password = F.newPassword;
             }
             catch (Exception x)
             {
