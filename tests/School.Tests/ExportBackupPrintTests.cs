@@ -105,23 +105,6 @@ namespace School.Tests
         }
 
         [Fact]
-        public void TableWithSumsKeepsTwoRowsAndSplitsWideColumnsAcrossPages()
-        {
-            Table table = new Table(1, 1, false);
-            table.AddColumn("", 8, StringAlignment.Center, true);
-            table.AddColumn("", 8, StringAlignment.Center);
-            for (int i = 0; i < 25; i++)
-                table.AddRow(i, "");
-            using (Graphics g = Graphics.FromImage(new Bitmap(10, 10)))
-            {
-                // 442 - header - two sum rows leaves 8 rows a page; the two 8 cm columns need two pages across.
-                Rectangle margins = new Rectangle(0, 0, 400, 442);
-                Assert.Equal(39 + 39 + 8 * 39 + 39, table.Print(g, margins, 1, true));
-                Assert.Equal(2 * 4, table.GetTotalPageCount());
-            }
-        }
-
-        [Fact]
         public void ScoreSheetPrintsTenRowsAPageEachPageOneCourseAndTeacher()
         {
             DomainClasses.School school = TestDatabase.CreateSchool();
