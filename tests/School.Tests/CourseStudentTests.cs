@@ -97,14 +97,18 @@ namespace School.Tests
         }
 
         [Fact]
-        public void StudentDialogSavesAndEditsThroughTheStudentListWhichKeepsItsRows()
+        public void StudentDialogUnderTheMainWindowReportsToTheStudentListItWasOpenedFrom()
         {
             DomainClasses.School school = SchoolWithTerm(out Major major);
             Course course = new Course(0, major, school.SCurrentTerm, "", "", "", "", 4, 120);
             course.Save();
-            frmStudentList list = new frmStudentList(course);
+            // As on a desktop under Mono: during ShowDialog the Owner is the main window, the list its active MDI child.
+            Form main = new Form { IsMdiContainer = true };
+            frmStudentList list = new frmStudentList(course) { MdiParent = main };
+            main.Show();
+            list.Show();
 
-            frmStudentInfo dlg = new frmStudentInfo(course) { Owner = list };
+            frmStudentInfo dlg = new frmStudentInfo(course) { Owner = main };
             Call(dlg, "frmStudentInfo_Load");
             Fill(dlg, "txtFirstName", "علی", "txtLastName", "رضایی", "txtTheoricalResult", "60", "txtOperableResult", "80");
             Call(dlg, "btnOK_Click");
@@ -115,7 +119,7 @@ namespace School.Tests
             Assert.Equal(new object[] { "رضایی", "علی", 60.0, 80.0 }, new[] { cells[0], cells[1], cells[7], cells[8] });
 
             Student student = (Student)Get(row, "Tag");
-            frmStudentInfo edit = new frmStudentInfo(student) { Owner = list };
+            frmStudentInfo edit = new frmStudentInfo(student) { Owner = main };
             Call(edit, "frmStudentInfo_Load");
             Fill(edit, "txtOperableResult", "60");
             Call(edit, "btnOK_Click");
@@ -123,8 +127,20 @@ namespace School.Tests
             cells = (IList)Get(Assert.Single(Rows(list)), "SubItems");
             Assert.Equal(new object[] { "رضایی", "علی", 60.0, 60.0, 12.0, 60.0, "مردود" }, new[] { cells[0], cells[1], cells[7], cells[8], cells[9], cells[10], cells[12] });
 
-            list.Delete(student);
+            frmStudentInfo menu = new frmStudentInfo(school) { Owner = main };
+            Call(menu, "frmStudentInfo_Load");
+            ((ComboBox)Get(menu, "cmbCourse")).SelectedIndex = 0;
+            Fill(menu, "txtFirstName", "رضا", "txtLastName", "کریمی", "txtTheoricalResult", "60", "txtOperableResult", "80");
+            Call(menu, "btnOK_Click");
+            Assert.Equal(2, course.GetAllStudents(false).Count);
+            Assert.Single(Rows(list));
+
+            frmStudentInfo delete = new frmStudentInfo(student) { Owner = main };
+            Call(delete, "frmStudentInfo_Load");
+            Assert.Equal(1, LoginTermMajorTests.Click(delete, "btnDelete_Click"));
+            Assert.Single(course.GetAllStudents(false));
             Assert.Empty(Rows(list));
+            main.Close();
         }
     }
 }

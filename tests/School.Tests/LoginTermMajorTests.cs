@@ -22,13 +22,13 @@ namespace School.Tests
         }
 
         // Runs a handler, answering each message box it shows (Yes to a question); returns how many it showed.
-        static int Click(Form form, string handler)
+        internal static int Click(Form form, string handler)
         {
             List<Form> boxes = new List<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && !f.InvokeRequired && !boxes.Contains(f)).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired && !boxes.Contains(f)).ToList())
                 {
                     boxes.Add(box);
                     box.DialogResult = DialogResult.Yes;

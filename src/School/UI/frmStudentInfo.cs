@@ -94,6 +94,15 @@ namespace School.UI
 			}
 		}
 
+		/// <summary>
+		/// The student list this dialog was opened from: its Owner, or, as Mono's ShowDialog makes the
+		/// active window the Owner, the Owner's active MDI child. A dialog opened from the menu reports to no list.
+		/// </summary>
+		private frmStudentList OwnerList
+		{
+			get { return theschool != null || Owner == null ? null : Owner as frmStudentList ?? Owner.ActiveMdiChild as frmStudentList; }
+		}
+
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			this.Close();
@@ -118,7 +127,7 @@ namespace School.UI
 				s.StuLevel = txtLevel.Text.Trim();
 				s.StuTeacher = txtTeacher.Text.Trim();
 				SetResult(s);
-				frmStudentList list = Owner as frmStudentList;
+				frmStudentList list = OwnerList;
 				if (student != null)
 				{
 					s.Update();
@@ -145,7 +154,7 @@ namespace School.UI
 				if (RALVORIA.UI.FMessageBox.ShowQuestion("آيا از حذف دانش آموز مطمئن هستيد؟") == DialogResult.Yes)
 				{
 					student.Delete();
-					frmStudentList list = Owner as frmStudentList;
+					frmStudentList list = OwnerList;
 					if (list != null) list.Delete(student);
 					Close();
 				}
