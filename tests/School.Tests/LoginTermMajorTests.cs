@@ -59,13 +59,22 @@ namespace School.Tests
         [Fact]
         public void LoginOpensOnlyWithTheStoredPassword()
         {
-            frmPassword form = new frmPassword("رمز");
+            string stored = DomainClasses.School.HashPassword("رمز", new byte[16]);
+            frmPassword form = new frmPassword(stored);
             Type(form, "txtPassword", "رم");
             Assert.Equal(1, Click(form, "btnOK_Click"));
             Assert.NotEqual(DialogResult.OK, form.DialogResult);
             Type(form, "txtPassword", "رمز");
             Assert.Equal(0, Click(form, "btnOK_Click"));
             Assert.Equal(DialogResult.OK, form.DialogResult);
+            // A database from before hashing keeps its plain password, empty by default.
+            form = new frmPassword("");
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            frmChangePassword change = new frmChangePassword(stored);
+            Type(change, "txtOldPassword", "رمز", "txtNewPassword", "نو", "txtNewPasswordConfirm", "نو");
+            Assert.Equal(0, Click(change, "btnOK_Click"));
+            Assert.Equal("نو", change.newPassword);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Data.OleDb;
 using System.Collections.Generic;
+using System.Security.Cryptography;
 
 namespace School.DomainClasses
 {
@@ -235,16 +236,43 @@ namespace School.DomainClasses
             return this.sName;
         }
 
+        /// <summary>
+        /// The stored form of a password: "salt:hash", a PBKDF2 (SHA-256) hash and its salt in
+        /// Base64, so the database never holds the password itself.
+        /// </summary>
+        public static string HashPassword(string pass, byte[] salt)
+        {
+            return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(new Rfc2898DeriveBytes(pass ?? "", salt, 10000, HashAlgorithmName.SHA256).GetBytes(32));
+        }
+
+        /// <summary>
+        /// True when pass is the password kept in stored. A value of another shape was stored as
+        /// plain text before passwords were hashed (empty until one is set) and is compared as it is.
+        /// </summary>
+        public static bool CheckPassword(string pass, string stored)
+        {
+            stored = stored ?? "";
+            if (stored.Length != 69 || stored[24] != ':') return pass == stored;
+            return HashPassword(pass, Convert.FromBase64String(stored.Substring(0, 24))) == stored;
+        }
+
+        /// <summary>
+        /// Stores the password's hash with a new random salt and keeps it in Password too.
+        /// </summary>
         public void SetPassword(string pass)
         {
             try
             {
+                byte[] salt = new byte[16];
+                new RNGCryptoServiceProvider().GetBytes(salt);
+                string stored = HashPassword(pass, salt);
                 OleDbCommand cmd = new OleDbCommand(
                     "Update [School] Set [Password] = ? where sID=" + this.sID, this.cnn);
-                cmd.Parameters.AddWithValue("@Password", pass ?? "");
+                cmd.Parameters.AddWithValue("@Password", stored);
                 cnn.Open();
                 cmd.ExecuteNonQuery();
                 cnn.Close();
+                Password = stored;
             }
             catch (Exception ex) { throw new Exception("امکان تغییر رمز عبور وجود ندارد", ex); }
             finally { if (cnn.State==System.Data.ConnectionState.Open) cnn.Close(); }

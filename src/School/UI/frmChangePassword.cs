@@ -10,8 +10,8 @@ namespace School.UI
 
         public string newPassword;
         /// <summary>
-        /// newPassword stays empty unless the dialog closes with DialogResult.OK. The caller
-        /// compares against the password passed in here.
+        /// newPassword stays empty unless the dialog closes with DialogResult.OK. The typed current
+        /// password is checked against the stored form passed in here.
         /// </summary>
         public frmChangePassword(string oldPassword)
 
@@ -24,7 +24,7 @@ namespace School.UI
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (txtOldPassword.Text != oldPassWord)
+            if (!School.DomainClasses.School.CheckPassword(txtOldPassword.Text, oldPassWord))
             {
                 FMessageBox.ShowWarning("رمز فعلی وارد شده صحیح نیست");
                 txtOldPassword.SelectAll();

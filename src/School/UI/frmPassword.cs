@@ -5,7 +5,8 @@ using RALVORIA.UI;
 namespace School.UI
 {
     /// <summary>
-    /// The login: closes with DialogResult.OK only when the typed password equals the school's.
+    /// The login: closes with DialogResult.OK only when the typed password is the school's, given
+    /// here in its stored form (see School.CheckPassword).
     /// </summary>
     public class frmPassword : Form
     {
@@ -24,7 +25,7 @@ namespace School.UI
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (txtPassword.Text != password)
+            if (!School.DomainClasses.School.CheckPassword(txtPassword.Text, password))
             {
                 FMessageBox.ShowWarning("رمز عبور وارد شده صحیح نیست");
                 txtPassword.SelectAll();
