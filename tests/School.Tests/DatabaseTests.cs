@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using School.DomainClasses;
 using Xunit;
 
@@ -121,6 +123,24 @@ namespace School.Tests
                 read.StOperableResult, read.StAverage, read.StuPercentAverage, read.StuLevel, read.StuResult));
             st.Delete();
             Assert.Equal(3, course.GetAllStudents(false).Count);
+        }
+
+        [Fact]
+        public void FractionalScoresKeepTheirValueUnderAPersianCulture()
+        {
+            Course course = NewCourse();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fa-IR");
+            try
+            {
+                Student st = NewStudent(course, "ا", "ا", "ا");
+                Student read = course.GetAllStudents(false).Single();
+                Assert.Equal((15.5, 77.5), (read.StAverage, read.StuPercentAverage));
+                st.StTheoricalResult = 12.5;
+                st.Update();
+                Assert.Equal(12.5, course.GetAllStudents(false).Single().StTheoricalResult);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -183,14 +183,13 @@ namespace School.DomainClasses
         {
             try
             {
-                // Course ID and the four scores are concatenated into the SQL text while the text
-                // fields go through positional parameters. A double's ToString follows the current
-                // culture, so it must produce a '.' decimal separator for Jet to parse it.
+                // The course ID is concatenated into the SQL text while the text fields and the four
+                // scores go through positional parameters, so a score keeps its value whatever
+                // decimal separator the current culture uses.
                 OleDbCommand cm = new OleDbCommand("Insert into Student (cID,stFirstName,stLastName,stFatherName,stSertificateID,stBirthCity,stBirthYear,stNationalCode," +
                     "stTheoricalResult,stOperableResult,stAverage,stuPercentAverage,stuLevel,stuResult,stuTeacher) Values (" + this.stCourse.CID.ToString() + ",?,?,?,?," +
-                    "?,?,?," + this.stTheoricalResult.ToString() + "," + this.stOperableResult.ToString() + "," + this.stAverage.ToString() + "," +
-                    this.stuPercentAverage.ToString() + ",?,?,?)", cnn);
-                // OLE DB binds '?' placeholders by position, not by name, so these ten
+                    "?,?,?,?,?,?,?,?,?,?)", cnn);
+                // OLE DB binds '?' placeholders by position, not by name, so these fourteen
                 // AddWithValue calls must stay in the same order as the '?' marks in the
                 // statement.
                 cm.Parameters.AddWithValue("@stFirstName", this.stFirstName ?? "");
@@ -200,6 +199,10 @@ namespace School.DomainClasses
                 cm.Parameters.AddWithValue("@stBirthCity", this.stBirthCity ?? "");
                 cm.Parameters.AddWithValue("@stBirthYear", this.stBirthYear ?? "");
                 cm.Parameters.AddWithValue("@stNationalCode", this.stNationalCode ?? "");
+                cm.Parameters.AddWithValue("@stTheoricalResult", this.stTheoricalResult);
+                cm.Parameters.AddWithValue("@stOperableResult", this.stOperableResult);
+                cm.Parameters.AddWithValue("@stAverage", this.stAverage);
+                cm.Parameters.AddWithValue("@stuPercentAverage", this.stuPercentAverage);
                 cm.Parameters.AddWithValue("@stuLevel", this.stuLevel ?? "");
                 cm.Parameters.AddWithValue("@stuResult", this.stuResult ?? "");
                 cm.Parameters.AddWithValue("@stuTeacher", this.stuTeacher ?? "");
@@ -240,10 +243,10 @@ namespace School.DomainClasses
                 // The column is named stSertificateID in the table even though the field is
                 // stCertificateID. The same spelling is used in Save and GetAllStudents.
                 OleDbCommand cm = new OleDbCommand("Update Student Set cID=" + this.stCourse.CID.ToString()+",stFirstName=?,stLastName=?,stFatherName=?,stSertificateID=?,stBirthCity=" +
-                    "?,stBirthYear=?,stNationalCode=?,stTheoricalResult=" + this.stTheoricalResult.ToString() + ",stOperableResult=" + this.stOperableResult.ToString() + ",stAverage=" + this.stAverage.ToString() + ",stuPercentAverage=" + 
-                    this.stuPercentAverage.ToString() + ",stuLevel=?,stuResult=?,stuTeacher=? Where stID=" + this.stID.ToString(), cnn);
+                    "?,stBirthYear=?,stNationalCode=?,stTheoricalResult=?,stOperableResult=?,stAverage=?,stuPercentAverage=?," +
+                    "stuLevel=?,stuResult=?,stuTeacher=? Where stID=" + this.stID.ToString(), cnn);
                 // These parameters must follow the positional order of the '?' marks: seven
-                // personal fields, then level, result and teacher.
+                // personal fields, the four scores, then level, result and teacher.
                 cm.Parameters.AddWithValue("@stFirstName", this.stFirstName ?? "");
                 cm.Parameters.AddWithValue("@stLastName", this.stLastName ?? "");
                 cm.Parameters.AddWithValue("@stFatherName", this.stFatherName ?? "");
@@ -251,6 +254,10 @@ namespace School.DomainClasses
                 cm.Parameters.AddWithValue("@stBirthCity", this.stBirthCity ?? "");
                 cm.Parameters.AddWithValue("@stBirthYear", this.stBirthYear ?? "");
                 cm.Parameters.AddWithValue("@stNationalCode", this.stNationalCode ?? "");
+                cm.Parameters.AddWithValue("@stTheoricalResult", this.stTheoricalResult);
+                cm.Parameters.AddWithValue("@stOperableResult", this.stOperableResult);
+                cm.Parameters.AddWithValue("@stAverage", this.stAverage);
+                cm.Parameters.AddWithValue("@stuPercentAverage", this.stuPercentAverage);
                 cm.Parameters.AddWithValue("@stuLevel", this.stuLevel ?? "");
                 cm.Parameters.AddWithValue("@stuResult", this.stuResult ?? "");
                 cm.Parameters.AddWithValue("@stuTeacher", this.stuTeacher ?? "");
