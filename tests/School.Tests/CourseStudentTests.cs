@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using School.DomainClasses;
@@ -68,6 +69,30 @@ namespace School.Tests
             Assert.Same(saved, edit.ModifiedCourse);
             Course read = Assert.Single(school.SCurrentTerm.GetAllCourses());
             Assert.Equal(("1390/10/01", 120, 6), (read.CStartDate, read.CCourseDuration, read.CWeeklyDuration));
+        }
+
+        [Fact]
+        public void CourseListInsertsTheNewCourseInItsOwnTerm()
+        {
+            DomainClasses.School school = SchoolWithTerm(out Major major);
+            Term other = new Term(0, "خردادماه", school, "1391");
+            other.Save();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (frmCourse dlg in Application.OpenForms.OfType<frmCourse>().Where(f => f.Modal).ToList())
+                {
+                    timer.Stop();
+                    dlg.GetType().GetField("major", Any).SetValue(dlg, major);
+                    Fill(dlg, "txtCourseDuration", "120", "txtWeeklyDuration", "4");
+                    Call(dlg, "btnOK_Click");
+                }
+            };
+            timer.Start();
+            Call(new frmCourseList(other), "btnInsert_Click");
+            timer.Dispose();
+            Assert.Empty(school.SCurrentTerm.GetAllCourses());
+            Assert.Equal(major.MID, Assert.Single(other.GetAllCourses()).CMajor.MID);
         }
 
         [Theory]

@@ -10,6 +10,7 @@ namespace School.UI
 		private Course modifiedCourse;
 		private Major major;
 		private School.DomainClasses.School theschool;
+		private Term term;
 		private System.Windows.Forms.TextBox txtMajor;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.TextBox txtStartDate;
@@ -44,6 +45,14 @@ namespace School.UI
 		{
 			InitializeComponent();
 			theschool = school;
+		}
+
+		/// <summary>
+		/// A new course of the given term; the school's constructor ties it to the current term.
+		/// </summary>
+		public frmCourse(Term term) : this(term.TSchool)
+		{
+			this.term = term;
 		}
 
 		public frmCourse(Course course)
@@ -106,7 +115,7 @@ namespace School.UI
 				if (Course != null) course.Update();
 				else
 				{
-					course.CTerm = theschool.SCurrentTerm;
+					course.CTerm = term ?? theschool.SCurrentTerm;
 					course.Connection = theschool.Connection;
 					course.Save();
 				}

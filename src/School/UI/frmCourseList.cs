@@ -197,9 +197,9 @@ namespace School.UI
         {
             try
             {
-                // A new course is created from the term's school; the edit dialog instead receives
+                // A new course is created in this list's term; the edit dialog instead receives
                 // the selected course.
-                frmCourse frmCourse = new frmCourse(this.Term.TSchool);
+                frmCourse frmCourse = new frmCourse(this.Term);
                 frmCourse.ShowDialog();
                 if (frmCourse.ModifiedCourse != null)
                     AddCourseToListView(frmCourse.ModifiedCourse);
