@@ -132,6 +132,7 @@ namespace School.Tests
             frmStudentList list = new frmStudentList(course) { MdiParent = main };
             main.Show();
             list.Show();
+            Assert.Equal("A-۱۰۵", ((TextBox)Get(list, "txtmStandardNo")).Text);
 
             frmStudentInfo dlg = new frmStudentInfo(course) { Owner = main };
             Call(dlg, "frmStudentInfo_Load");

@@ -46,7 +46,7 @@ namespace School.UI
                             break;
                         }
                     }
-                    this.txtmStandardNo.Text = this.Course.CMajor.MStandardNo;
+                    this.txtmStandardNo.Text = this.Course.CMajor.GetMajorCode();
                     this.calEndDate.Text = this.Course.CEndDate;
                     this.calStartDate.Text = this.Course.CStartDate;
                     System.Collections.Generic.List<School.DomainClasses.Student> ls = this.Course.GetAllStudents(false);
