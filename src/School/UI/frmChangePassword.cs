@@ -30,7 +30,7 @@ namespace School.UI
                 txtOldPassword.SelectAll();
                 txtOldPassword.Focus();
             }
-            else if (txtNewPassword.Text != txtNewPasswordConfirm.Text.Trim())
+            else if (txtNewPassword.Text != txtNewPasswordConfirm.Text)
             {
                 FMessageBox.ShowWarning("رمز جدید و تایید رمز جدید باید یکسان باشند");
                 txtNewPassword.Text = "";
