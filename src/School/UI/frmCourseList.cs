@@ -203,6 +203,7 @@ namespace School.UI
                 frmCourse.ShowDialog();
                 if (frmCourse.ModifiedCourse != null)
                     AddCourseToListView(frmCourse.ModifiedCourse);
+                frmCourse.Dispose();
             }
             catch (Exception exception)
             {
@@ -224,6 +225,7 @@ namespace School.UI
                     // is left unchanged.
                     if (frmCourse.ModifiedCourse != null)
                         UpdateCourseInList(frmCourse.ModifiedCourse, gListView1.SelectedItem);
+                    frmCourse.Dispose();
                 }
                 else
                     FMessageBox.ShowWarning("ابتدا یک ردیف را انتخاب کنید.");
