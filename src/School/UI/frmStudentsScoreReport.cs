@@ -676,6 +676,7 @@ namespace School.UI
 
             #endregion
 
+            fn1.Dispose(); fn2.Dispose(); darkPen.Dispose(); farFormat.Dispose(); nearFormat.Dispose(); centerFormat.Dispose();
             return row.Bottom;
         }
 
@@ -727,6 +728,7 @@ namespace School.UI
             gr.DrawString(text, fn1, Brushes.Black, cell5.Right, cell5.Top + MPrinter.CTI(0.4), nearFormat);
             string text2 = "2- هرگونه قلم خوردگی و لاک گرفتگی می بایست به تایید مدیر هنرستان کاردانش مهارت برسد.";
             gr.DrawString(text2, fn1, Brushes.Black, cell5.Right - MPrinter.CTI(0.8), cell5.Top + MPrinter.CTI(1.0), nearFormat);
+            fn1.Dispose(); fn2.Dispose(); farFormat.Dispose(); nearFormat.Dispose(); centerFormat.Dispose();
         }
 
         private void انتخابهمهToolStripMenuItem_Click(object sender, EventArgs e)
