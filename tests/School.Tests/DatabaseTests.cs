@@ -53,8 +53,8 @@ namespace School.Tests
             school.SName = "ب";
             school.Update();
             read = handler.GetSchool();
-            Assert.Equal(("ب", true, school.Password, term.TID, "خردادماه", "1391"),
-                (read.SName, read.SGender, read.Password, read.SCurrentTerm.TID, read.SCurrentTerm.TName, read.SCurrentTerm.TYear));
+            Assert.Equal(("ب", true, term.TID, "خردادماه", "1391"),
+                (read.SName, read.SGender, read.SCurrentTerm.TID, read.SCurrentTerm.TName, read.SCurrentTerm.TYear));
             Assert.True(!read.Password.Contains("رمز") && DomainClasses.School.CheckPassword("رمز", read.Password) && !DomainClasses.School.CheckPassword("رم", read.Password));
         }
 

@@ -257,7 +257,7 @@ namespace School.DomainClasses
         }
 
         /// <summary>
-        /// Stores the password's hash with a new random salt and keeps it in Password too.
+        /// Stores the password's hash with a new random salt.
         /// </summary>
         public void SetPassword(string pass)
         {
@@ -272,7 +272,6 @@ namespace School.DomainClasses
                 cnn.Open();
                 cmd.ExecuteNonQuery();
                 cnn.Close();
-                Password = stored;
             }
             catch (Exception ex) { throw new Exception("امکان تغییر رمز عبور وجود ندارد", ex); }
             finally { if (cnn.State==System.Data.ConnectionState.Open) cnn.Close(); }

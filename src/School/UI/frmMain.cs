@@ -398,14 +398,15 @@ namespace School.UI
 
         private void تغییررمزعبورToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // frmChangePassword receives the current password's stored form. The new one is stored,
-            // and kept in school.Password, only if the dialog is not cancelled.
+            // frmChangePassword receives the current password. The new one is stored only if the
+            // dialog is not cancelled.
             frmChangePassword F = new frmChangePassword(school.Password);
             if (F.ShowDialog() == DialogResult.Cancel)
                 return;
             try
             {
                 school.SetPassword(F.newPassword);
+                school.Password = F.newPassword;
             }
             catch (Exception x)
             {
