@@ -116,10 +116,11 @@ namespace School.Tests
         public void SecondSortColumnBreaksTiesAndFullTiesKeepTheirOrder()
         {
             GListView list = NewList(new object[] { 1, "x", "" }, new object[] { 2, "y", "" },
-                                     new object[] { 1, "y", "" }, new object[] { 1, "x", "" });
+                                     new object[] { 1, "y", "" }, new object[] { 1, "x", "" },
+                                     new object[] { null, "x", "" }, new object[] { null, "y", "" });
             list.AddSort(list.Columns[0], true, true);
             list.AddSort(list.Columns[1], false, false);
-            Assert.Equal("r2,r0,r3,r1", Shown(list));
+            Assert.Equal("r5,r4,r2,r0,r3,r1", Shown(list));
         }
 
         [Fact]

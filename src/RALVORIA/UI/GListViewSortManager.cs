@@ -265,16 +265,18 @@ namespace RALVORIA.UI
         }
 
         /// <summary>
-        /// null sorts first when ascending and last when descending. Numbers and GDate compare by
-        /// value only when both sides have the same type. An int against a long, or any other mix,
-        /// falls back to comparing their text.
+        /// null sorts first when ascending and last when descending, and two nulls are equal.
+        /// Numbers and GDate compare by value only when both sides have the same type. An int
+        /// against a long, or any other mix, falls back to comparing their text.
         /// </summary>
         public int Compare2(object o1, object o2, bool Ascending)
         {
             int retval1 = Ascending ? 1 : -1;
             int retval2 = Ascending ? -1 : 1;
 
-            if (o1 == null)
+            if (o1 == null && o2 == null)
+                return 0;
+            else if (o1 == null)
                 return retval2;
             else if (o2 == null)
                 return retval1;
