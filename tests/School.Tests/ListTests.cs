@@ -145,6 +145,8 @@ namespace School.Tests
             GListView list = NewList();
             for (int i = 0; i < 40; i++)
                 list.AddItem(false, i, i, "", "");
+            list.Buttons.Add(new GListViewButton { ButtonType = GListViewButton.ButtonTypeEnum.AddButton });
+            list.Buttons.Add(new GListViewButton { ButtonType = GListViewButton.ButtonTypeEnum.EditButton });
             Form form = new Form { ClientSize = new System.Drawing.Size(600, 300) };
             form.Controls.Add(list);
             form.Show();
@@ -153,6 +155,8 @@ namespace School.Tests
             list.SelectItem(30);
             Assert.True(list.GetRealItems()[30].IsVisible());
             Assert.False(list.GetRealItems()[0].IsVisible());
+            // Page Up and Page Down, and one button for each of the two added.
+            Assert.Equal(4, list.Controls.OfType<GButton>().Count());
             form.Close();
         }
 

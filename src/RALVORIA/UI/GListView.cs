@@ -658,7 +658,6 @@ namespace RALVORIA.UI
 		{
 			get
 			{
-				UpdateButtons();
 				return buttons;
 			}
 		}        
