@@ -157,6 +157,12 @@ namespace School.Tests
             Assert.False(list.GetRealItems()[0].IsVisible());
             // Page Up and Page Down, and one button for each of the two added.
             Assert.Equal(4, list.Controls.OfType<GButton>().Count());
+            // Page Down from the last full page goes to the last row, not past it.
+            list.SelectItem(0);
+            list.SelectItem(40 - list.GetItemsInPage());
+            Call(list, "btnPageDown_Click", null, EventArgs.Empty);
+            Assert.Equal(39, list.SelectedItem.Tag);
+            Assert.True(list.SelectedItem.IsVisible());
             form.Close();
         }
 

@@ -1478,11 +1478,11 @@ namespace RALVORIA.UI
 		{
             if (displayItems.Count == 0)
 				return;
-			if (!(vScrollBar1.Value + vScrollBar1.LargeChange > vScrollBar1.Maximum))
+			if (!(vScrollBar1.Value + vScrollBar1.LargeChange >= vScrollBar1.Maximum))
 			{
 				vScrollBar1.Value += vScrollBar1.LargeChange;
-				// The selection follows the new top row. When a full page jump would pass Maximum,
-				// it goes to the last row instead.
+				// The selection follows the new top row. When a full page jump would reach Maximum,
+				// the row count, it goes to the last row instead.
 				mselectedItemIndex = vScrollBar1.Value;
 				UpdateListView(1);
 			}
