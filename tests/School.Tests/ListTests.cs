@@ -167,6 +167,17 @@ namespace School.Tests
         }
 
         [Fact]
+        public void TreeSearchGoesOnFromASelectedNodeThatDoesNotMatch()
+        {
+            TreeView tree = new TreeView();
+            TreeNode root = tree.Nodes.Add("root");
+            root.Nodes.Add("ab");
+            tree.SelectedNode = root.Nodes.Add("x");
+            TreeNode next = root.Nodes.Add("abc");
+            Assert.Same(next, Call(new frmFind(tree), "FindNode", root, "AB"));
+        }
+
+        [Fact]
         public void ExportWritesShownRowsAsCsvWithByteOrderMark()
         {
             GListView list = NewList(new object[] { "نام \"الف\"", 12, "x" }, new object[] { "ب", 3, "y" });

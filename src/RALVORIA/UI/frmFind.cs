@@ -386,8 +386,8 @@ namespace RALVORIA.UI
 
         /// <summary>
         /// Depth-first, parent before children. A matching node is returned only after the selected
-        /// node has been passed. The flag flips only when the selected node itself matches, so the
-        /// match after it is found.
+        /// node has been passed. The flag flips at the selected node, whether or not it matches, so
+        /// the match after it is found.
         /// </summary>
         private TreeNode FindNode(TreeNode rootNode, string text)
         {
@@ -413,6 +413,8 @@ namespace RALVORIA.UI
                 if (rootNode == tree.SelectedNode)
                     IsCurrentNodeReached = true;
             }
+            if (rootNode == tree.SelectedNode)
+                IsCurrentNodeReached = true;
 
             foreach (TreeNode tn in rootNode.Nodes)
             {
