@@ -104,6 +104,7 @@ namespace RALVORIA.UI
                         brush = new LinearGradientBrush(brushRect, Color.White, this.listView.ListBackColor, LinearGradientMode.Vertical);
                         gr.FillRectangle(brush, brushRect);
                     }
+                    brush.Dispose();
 
                     if (item.Selected)
                     {
@@ -233,6 +234,7 @@ namespace RALVORIA.UI
                 Bitmap funnel = Resources.filter;
                 funnel.MakeTransparent();
                 gr.DrawImage(funnel, x, 24, 16, 16);
+                funnel.Dispose();
 
                 gr.DrawLine(this.penFixedLines1, 2, bottom, this.width - 3, bottom);   // left to right top dark
                 gr.DrawLine(this.penFixedLines1, 2, bottom + 18, this.width - 3, bottom + 18);   // left to right top dark
@@ -381,7 +383,8 @@ namespace RALVORIA.UI
                 // 1 - 17) and a 13 px width, so both must change together.
                 if (i == 0 && listView.CheckBoxes)
                 {
-                    gr.DrawImage(item.Checked ? Resources._checked : Resources._unchecked, r.Right - 14, r.Top + 3);
+                    using (Bitmap box = item.Checked ? Resources._checked : Resources._unchecked)
+                        gr.DrawImage(box, r.Right - 14, r.Top + 3);
                     r.Width -= 14;
                 }
 
