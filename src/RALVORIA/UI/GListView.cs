@@ -1048,7 +1048,9 @@ namespace RALVORIA.UI
 		{
 			if (item.IsVisible())
 				return;
-			// Making the row the top row brings it into view.
+			// Making the row the top row brings it into view. Maximum is brought up to the row count
+			// first, as rows added without a refresh leave it behind.
+			vScrollBar1.Maximum = displayItems.Count;
 			vScrollBar1.Value = item.Index;
 			UpdateListView(1);
 		}
