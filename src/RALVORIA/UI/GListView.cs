@@ -916,6 +916,7 @@ namespace RALVORIA.UI
 		{
 			frmExport fexp = new frmExport(this);
             fexp.ShowDialog();
+            fexp.Dispose();
 		}
 
 		/// <summary>
@@ -925,6 +926,7 @@ namespace RALVORIA.UI
 		{
 			frmPrintList f = new frmPrintList(this);
 			f.ShowDialog();			
+			f.Dispose();
 		}
 
 		/// <summary>
@@ -941,6 +943,7 @@ namespace RALVORIA.UI
 				vScrollBar1.Value = 0;
 				Refresh();
 			}
+			flt.Dispose();
 		}
 
 		/// <summary>
@@ -1727,6 +1730,7 @@ namespace RALVORIA.UI
 			// it closes.
 			frmSelectRange frm = new frmSelectRange(this);
 			frm.ShowDialog();
+			frm.Dispose();
 			ResumeListLayout();
 		}
 
