@@ -197,7 +197,8 @@ namespace RALVORIA.UI
         }
 
         /// <summary>
-        /// Order by direction: empty strings first when ascending and last when descending. Then
+        /// Order by direction: empty strings first when ascending and last when descending, and two
+        /// empty strings are equal. Then
         /// both numeric, then both dates, otherwise culture-sensitive String.Compare, negated for
         /// descending.
         /// </summary>
@@ -206,7 +207,9 @@ namespace RALVORIA.UI
             int retval1 = Ascending ? 1 : -1;
             int retval2 = Ascending ? -1 : 1;
 
-            if (s1 == "")
+            if (s1 == "" && s2 == "")
+                return 0;
+            else if (s1 == "")
                 return retval2;
             else if (s2 == "")
                 return retval1;
