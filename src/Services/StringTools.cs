@@ -19,8 +19,9 @@ namespace Services
             }
             int int_d = (int)d;
             // Two decimals, truncated rather than rounded: 4.25 gives 425 - 400 = 25, so "4/25".
+            // The product is taken in decimal, so 1.15 gives 115 and not the binary 114.99...
             // Whole numbers print with no fraction.
-            int int_d_pict = (int)(d * 100) - int_d * 100;
+            int int_d_pict = (int)((decimal)d * 100) - int_d * 100;
             if (int_d == d)
                 int_d_pict = 0;
 

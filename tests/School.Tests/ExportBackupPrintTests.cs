@@ -105,6 +105,12 @@ namespace School.Tests
         }
 
         [Fact]
+        public void PrintHelpersFormatScoresAndMeasureText()
+        {
+            Assert.Equal(new[] { "1/15", "17/15", "4/25", "2-" }, new[] { 1.15, 17.15, 4.25, -2 }.Select(d => d.DTS()));
+        }
+
+        [Fact]
         public void ScoreSheetPrintsTenRowsAPageEachPageOneCourseAndTeacher()
         {
             DomainClasses.School school = TestDatabase.CreateSchool();
