@@ -419,7 +419,7 @@ namespace Services
 		{
 			// Row data is right-to-left only when the flags are exactly DirectionRightToLeft, with
 			// no other flag combined.
-			cols.Add(new TableColumn(Name,CTI(Width),sf.Alignment,sf.LineAlignment,TableColumn.Direction.Horizental,false,false,false,true,(sf.FormatFlags==StringFormatFlags.DirectionRightToLeft)));
+			cols.Add(new TableColumn(Name,CTI(Width),sf.Alignment,sf.Alignment,TableColumn.Direction.Horizental,false,false,false,true,(sf.FormatFlags==StringFormatFlags.DirectionRightToLeft)));
 
 		}
 		public void AddColumn(string Name,double Width,StringAlignment ColAlignment,bool HasSum)
@@ -590,25 +590,29 @@ namespace Services
 		}
 
 		/// <summary>
-		/// Rounds up. For example, columns of 250 on a width of 100 give 3 pages, and columns of
-		/// exactly 200 give 2.
+		/// Counts whole columns per page, as GetColumnAndRowsIndexes places them: the column that
+		/// overflows the width starts the next page. For example, three columns of 60 on a width
+		/// of 100 give 3 pages, and columns of 50 give 2 pages for four columns.
 		/// </summary>
 		int GetHorizentalPageCount()
 		{
 			int pageWidth=margins.Width;
 			if(printRowNumber)pageWidth-=rowNumberWidth;
 
-			int colWidth=GetColumnsWidth();
-			
-			int res=colWidth/pageWidth+1;
-			if(colWidth%pageWidth==0)res--;
+			int res=0;
+			int sum=0;
+			foreach(TableColumn tc in cols)
+			{
+				sum+=tc.width;
+				if(res==0||sum>pageWidth){res++;sum=tc.width;}
+			}
 
 			return res;
 
 		}
 
 		/// <summary>
-		/// Rounds up the same way. For example, 45 rows at 20 per page give 3 pages.
+		/// Rounds up. For example, 45 rows at 20 per page give 3 pages.
 		/// </summary>
 		int GetVerticalPageCount()
 		{

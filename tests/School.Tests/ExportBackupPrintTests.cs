@@ -105,6 +105,28 @@ namespace School.Tests
         }
 
         [Fact]
+        public void TablePagesHoldWholeColumnsAndRowDataTakesTheFormatsAlignment()
+        {
+            Table table = new Table(1, 1, false);
+            // CTI(3) = 118 is more than half of 200, so each column takes a page of its own.
+            StringFormat sf = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Near };
+            for (int i = 0; i < 3; i++)
+                table.AddColumn("", 3, sf);
+            table.AddRow("8888", "8888", "8888");
+            using (Bitmap bmp = new Bitmap(200, 100))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                table.Print(g, new Rectangle(0, 0, 200, 100), 1, false);
+                Assert.Equal(3, table.GetTotalPageCount());
+                // The first column spans x 82 to 200 and its row y 39 to 78; Far puts the text in its right half.
+                int Ink(int from, int to) => Enumerable.Range(from, to - from).Sum(x => Enumerable.Range(42, 33).Count(y => bmp.GetPixel(x, y).R < 128));
+                Assert.Equal(0, Ink(84, 140));
+                Assert.NotEqual(0, Ink(142, 196));
+            }
+        }
+
+        [Fact]
         public void PrintHelpersFormatScoresAndMeasureText()
         {
             Assert.Equal(new[] { "1/15", "17/15", "4/25", "2-" }, new[] { 1.15, 17.15, 4.25, -2 }.Select(d => d.DTS()));
