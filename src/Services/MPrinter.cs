@@ -34,7 +34,7 @@ namespace Services
         }
         public static SizeF GetTextSize(Graphics gr, string Text, Font font)
         {
-            SizeF sSize = gr.MeasureString(Text, font, Text.Length);
+            SizeF sSize = gr.MeasureString(Text, font);
             return sSize;
         }
         public static SizeF GetTextSize(Graphics gr, string Text, Font font, SizeF size)
@@ -123,7 +123,7 @@ namespace Services
         }
         public static int MTI(int MM)
         {
-            return (int)(MM / 2.54);
+            return (int)((MM * 10) / 2.54);
         }
         public static int CTI(double CC)
         {

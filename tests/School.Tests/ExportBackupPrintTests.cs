@@ -130,6 +130,10 @@ namespace School.Tests
         public void PrintHelpersFormatScoresAndMeasureText()
         {
             Assert.Equal(new[] { "1/15", "17/15", "4/25", "2-" }, new[] { 1.15, 17.15, 4.25, -2 }.Select(d => d.DTS()));
+            Assert.Equal(MPrinter.CTI(1), MPrinter.MTI(10));
+            using (Graphics g = Graphics.FromImage(new Bitmap(10, 10)))
+            using (Font font = new Font("Arial", 10))
+                Assert.Equal(g.MeasureString("نمره کتبی سطح دوم", font), MPrinter.GetTextSize(g, "نمره کتبی سطح دوم", font));
         }
 
         [Fact]
