@@ -45,7 +45,7 @@ namespace Services
 
         public static int DrawText(Graphics gr, string Text, Font font, Brush brush, Rectangle margins)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = StringAlignment.Near;
             gr.DrawString(Text, font, brush, margins, format);
@@ -54,7 +54,7 @@ namespace Services
 
         public static int DrawText(Graphics gr, string Text, Font font, Brush brush, int X, int Y, System.Drawing.StringAlignment alignment)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = alignment;
             gr.DrawString(Text, font, brush, X, Y, format);
@@ -62,7 +62,7 @@ namespace Services
         }
         public static int DrawText(Graphics gr, string Text, Font font, int X, int Y, System.Drawing.StringAlignment alignment)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = alignment;
             gr.DrawString(Text, font, Brushes.Black, X, Y, format);
@@ -70,7 +70,7 @@ namespace Services
         }
         public static int DrawText(Graphics gr, string Text, Font font, int X, int Y, System.Drawing.StringAlignment alignment, bool RTL)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             if (RTL) format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = alignment;
             gr.DrawString(Text, font, Brushes.Black, X, Y, format);
@@ -78,7 +78,7 @@ namespace Services
         }
         public static int DrawText(Graphics gr, string Text, Font font, Brush brush, int X, int Y, System.Drawing.StringAlignment alignment,bool RTL)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             if (RTL) format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = alignment;
             gr.DrawString(Text, font, brush, X, Y, format);
@@ -86,7 +86,7 @@ namespace Services
         }
         public static int DrawText(Graphics gr,string Text, Font font, Brush brush, Rectangle margins, StringAlignment alignment)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = alignment;
             gr.DrawString(Text, font, brush, margins, format);
@@ -95,7 +95,7 @@ namespace Services
 
         public static int DrawText(Graphics gr, string Text,  Font font, Brush brush, Rectangle margins, StringAlignment alignment,bool RTL)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             if (RTL) format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = alignment;
             gr.DrawString(Text, font, brush, margins, format);
@@ -103,7 +103,7 @@ namespace Services
         }
         public static int DrawText(Graphics gr, string Text, Font font, Brush brush, Rectangle margins, StringAlignment alignment, bool RTL,bool NoWrap)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             if (RTL) format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             if(NoWrap)format.FormatFlags|=StringFormatFlags.NoWrap;
             format.Alignment = alignment;
@@ -112,7 +112,7 @@ namespace Services
         }
         public static int DrawTextVertical(Graphics gr, string Text, Font font, Brush brush, Rectangle margins, StringAlignment alignment, bool RTL)
         {
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             if (RTL) format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = alignment;
             format.FormatFlags |= StringFormatFlags.DirectionVertical;
@@ -133,7 +133,7 @@ namespace Services
         public static void DrawText( Graphics g,string str1,string str2,Font font1,Font font2 ,int Left,int Top)
         {
             int width=(int) g.MeasureString(str1, font1).Width;
-            System.Drawing.StringFormat format = new StringFormat();
+            using System.Drawing.StringFormat format = new StringFormat();
             format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             format.Alignment = StringAlignment.Near;
             g.DrawString(str1, font1, Brushes.Black, Left, Top,format);

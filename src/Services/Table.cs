@@ -107,7 +107,7 @@ namespace Services
 				//Print Row Number
 				if(printRowNumber)
 				{
-					StringFormat sf=new StringFormat();
+					using StringFormat sf=new StringFormat();
 					sf.LineAlignment=StringAlignment.Center;
 					sf.FormatFlags=StringFormatFlags.DirectionRightToLeft;
 					sf.Alignment=StringAlignment.Center;
@@ -126,7 +126,7 @@ namespace Services
 					r.X=left-tc.width;
 					r.Width=tc.width;
 
-					StringFormat sf=new StringFormat();
+					using StringFormat sf=new StringFormat();
 					sf.LineAlignment=StringAlignment.Center;
 
 					if(tc.RTLrowData)
@@ -313,7 +313,7 @@ namespace Services
 							// White covers the single-row text and the lines already drawn in the
 							// run before the value is written once.
 							gr.FillRectangle(System.Drawing.Brushes.White,r);
-							StringFormat sf=new StringFormat();
+							using StringFormat sf=new StringFormat();
 							sf.LineAlignment=StringAlignment.Center;
 
 							if(tc.RTLrowData)
@@ -484,7 +484,7 @@ namespace Services
 			
 			if(printRowNumber)
 			{
-				StringFormat sf=new StringFormat();
+				using StringFormat sf=new StringFormat();
 				sf.LineAlignment=StringAlignment.Center;
 				sf.FormatFlags=StringFormatFlags.DirectionRightToLeft;
 
@@ -502,7 +502,7 @@ namespace Services
 				r.X=left-tc.width;
 				r.Width=tc.width;
 
-				StringFormat sf=new StringFormat();
+				using StringFormat sf=new StringFormat();
 				sf.LineAlignment=StringAlignment.Center;
 
 				if(tc.RTLcolumn)
