@@ -238,10 +238,10 @@ namespace  Services
                 currentRow++;
             }
             DrawHorizentalLines(temp, currentRow - 1);
-            MergeCells(startColumn, endColumn, temp, currentRow - 1);
+            MergeCells(startColumn, endColumn, temp, currentRow);
             if (GetHasSum())
             {
-                DrawSum(temp, startColumn, endColumn, currentRow - 1);
+                DrawSum(temp, startColumn, endColumn, currentRow);
                 topPoint += rowHeight;
             }
             DrawBorders(topPoint);
@@ -410,10 +410,8 @@ namespace  Services
             sf.LineAlignment = StringAlignment.Center;
             sf.FormatFlags = StringFormatFlags.DirectionRightToLeft;
             sf.Alignment = StringAlignment.Near;
-            // Sum positions are measured from margins.Top plus the header height rather than from
-            // headerTop, so they line up with the rows only when the table begins right at the top
-            // margin.
-            int topPoint =margins.Top+ headerHeight;
+            // Sum positions are measured from the group's table header, like the rows.
+            int topPoint =headerTop+ headerHeight;
             int bottomTopPoint =topPoint+ (endRow-startRow+1) * rowHeight;
             if (startColumn == 0)
             {
@@ -437,7 +435,7 @@ namespace  Services
                 {
                     TableColumn tc = cols[j] as TableColumn;
                     if (tc.hasSum)
-                        results2[j - startColumn] += Convert.ToDouble(row[j] + "");
+                        results2[j - startColumn] += Convert.ToDouble(row[j + 1] + "");
                 }
             }
             for (int i = startRow; i < endRow; i++)
@@ -447,7 +445,7 @@ namespace  Services
                 {
                     TableColumn tc = cols[j] as TableColumn;
                     if (tc.hasSum)
-                        results[j - startColumn] += Convert.ToDouble(row[j] + "");
+                        results[j - startColumn] += Convert.ToDouble(row[j + 1] + "");
                 }
             }            
             int startPoint = margins.Right; 
@@ -497,18 +495,17 @@ namespace  Services
                     {
                         int min = i;
                         int max = i;
-                        string isE = ((object[])rows[i])[j] + "";
+                        string isE = ((object[])rows[i])[j + 1] + "";
 
                         for (int k = i + 1; k < endRow; k++)
                         {
-                            string isE1 = ((object[])rows[k])[j] + "";
+                            string isE1 = ((object[])rows[k])[j + 1] + "";
                             if (isE == isE1) max = k; else break;
                         }
                         i = max;
                         if (min == max) continue;
-                        // Like DrawSum, this is placed from margins.Top plus the header height
-                        // rather than from headerTop.
-                        int topPoint = margins.Top+headerHeight;
+                        // Like DrawSum, this is placed from the group's table header.
+                        int topPoint = headerTop+headerHeight;
                         if (GetHasSum()) topPoint += rowHeight;
                         Rectangle r = new Rectangle(startPoint, topPoint+ ((min-startRow) *rowHeight), tc.width, rowHeight * (max - min+1));
                         gr.FillRectangle(Brushes.White, r);
