@@ -172,7 +172,7 @@ namespace  Services
             int boounds = margins.Bottom;
             // Returns 0 without drawing when fewer than four rows fit between the margins.
             if (bottom1 >= boounds) return 0;
-            if (mShowPageHeader) top = DrawPageHeader();
+            if (mShowPageHeader) top = this.margins.Top + DrawPageHeader();
 
             // If rows remain after the group counter has run past the end, the last group is
             // stepped back so its leftover rows are still printed.
@@ -230,8 +230,9 @@ namespace  Services
                 topPoint += rowHeight;
             }
             // Redraws the last row drawn on top of the header-colored fill. It runs only when the
-            // group ended on this page, so a continued group is never colored midway.
-            if (!outOfPage && mColoredLastRow)
+            // group ended on this page with a row drawn, so a continued group is never colored
+            // midway.
+            if (!outOfPage && mColoredLastRow && currentRow > temp)
             {
                 currentRow--;
                 DrawCurrentRow(startColumn, endColumn, topPoint-rowHeight, true);

@@ -1,5 +1,8 @@
+using System;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.Serialization;
+using School.UI;
 using Services;
 using Xunit;
 
@@ -45,6 +48,32 @@ namespace School.Tests
                 AssertShows(page, "3", new Rectangle(164, 127 + 39 + 4 * 39, 118, 39), sum);
                 // Group b's total is the grand total of all four rows.
                 AssertShows(page, "7", new Rectangle(164, 361 + 25 + 63 + 39 + 2 * 39, 118, 39), sum);
+            }
+        }
+
+        [Fact]
+        public void GroupsStartBelowThePageHeaderAndAnEmptyGroupKeepsTheColoredLastRow()
+        {
+            GroupedTable table = new GroupedTable(1, 1, false, "", "", "");
+            table.ShowPageHeader = true;
+            table.ColoredLastRow = true;
+            table.AddColumn("", 3, StringAlignment.Center);
+            table.AddGroup("a");
+            table.AddGroup("b");
+            table.AddRow(new object[] { 1, "x" });
+            // The page header reads the school's name from the main window.
+            MainClass.mainForm = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
+            GC.SuppressFinalize(MainClass.mainForm);
+            MainClass.mainForm.school = new DomainClasses.School { SName = "هنرستان" };
+            try
+            {
+                using (Graphics g = Graphics.FromImage(new Bitmap(400, 1000)))
+                    // Top margin, the three-row page header, two groups with caption and column header, one row.
+                    Assert.Equal(100 + 3 * 39 + 2 * (25 + 63 + 39) + 39, table.Print(g, new Rectangle(0, 100, 400, 900), 2));
+            }
+            finally
+            {
+                MainClass.mainForm = null;
             }
         }
     }
