@@ -345,7 +345,8 @@ namespace  Services
                 int off = 3;
                 Rectangle r7 = new Rectangle(r6.Left + off, r6.Top + off, r6.Width - (off * 2), r6.Height - (off * 2));
                 exePath = System.IO.Path.Combine(Application.StartupPath, "Logo.jpg");
-                gr.DrawImage(Bitmap.FromFile(exePath), r7);
+                using (Image logo = Bitmap.FromFile(exePath))
+                    gr.DrawImage(logo, r7);
             }
             catch
             {
@@ -537,7 +538,7 @@ namespace  Services
                 for (int i = startRow; i <= endRow; i++)
                 {
                     topPoint += rowHeight;
-                    gr.DrawLine(tableStyle.verticalLinesPen, margins.Left, topPoint, margins.Right, topPoint);
+                    gr.DrawLine(tableStyle.horizentalLinesPen, margins.Left, topPoint, margins.Right, topPoint);
                 }
             }
         }
@@ -618,7 +619,7 @@ namespace  Services
         {
             // Right-to-left is detected only when FormatFlags equals exactly DirectionRightToLeft;
             // combined flags give false.
-            cols.Add(new TableColumn(Name, CTI(Width), sf.Alignment, sf.LineAlignment, TableColumn.Direction.Horizental, false, false, false, false, (sf.FormatFlags == StringFormatFlags.DirectionRightToLeft)));
+            cols.Add(new TableColumn(Name, CTI(Width), sf.Alignment, sf.Alignment, TableColumn.Direction.Horizental, false, false, false, false, (sf.FormatFlags == StringFormatFlags.DirectionRightToLeft)));
         }
 
         public  void AddRow(object[] data)
@@ -701,11 +702,12 @@ namespace  Services
             if (currentRow < startRow) if(startRow>0) currentRow = startRow;
             startRow = currentRow;
             int docWidth = margins.Width;
+            if (printRowNumber) docWidth -= rowNumberWidth;
             startColumn = 0;
             int tmp = 0;
             // Columns are packed from the first one until their summed width passes the margin
-            // width; endColumn is exclusive. With 700 wide margins and columns of 300, 300 and
-            // 200, endColumn is 2.
+            // width less the row number column; endColumn is exclusive. With 700 wide margins,
+            // no row numbers and columns of 300, 300 and 200, endColumn is 2.
             for (int j = startColumn; j < cols.Count; j++)
             {
                 tmp += (cols[j] as TableColumn).width;
