@@ -67,7 +67,8 @@ namespace School.Tests
             MainClass.mainForm.school = new DomainClasses.School { SName = "هنرستان" };
             try
             {
-                using (Graphics g = Graphics.FromImage(new Bitmap(400, 1000)))
+                using (Bitmap page = new Bitmap(400, 1000))
+                using (Graphics g = Graphics.FromImage(page))
                     // Top margin, the three-row page header, two groups with caption and column header, one row.
                     Assert.Equal(100 + 3 * 39 + 2 * (25 + 63 + 39) + 39, table.Print(g, new Rectangle(0, 100, 400, 900), 2));
             }
