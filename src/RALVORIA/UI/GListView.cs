@@ -1556,13 +1556,12 @@ namespace RALVORIA.UI
 				{
 					foreach (GListViewColumn col in columns)
 					{
-						GListViewColumn col2 = col;
-						if (col2.State == GListViewColumn.ColumnState.Down)
+						if (col.State == GListViewColumn.ColumnState.Down)
 							return;
-						if (col2.State == GListViewColumn.ColumnState.Hilight)
-							if (col2 == column)
+						if (col.State == GListViewColumn.ColumnState.Hilight)
+							if (col == column)
 								return;
-						col2.State = GListViewColumn.ColumnState.Normal;
+						col.State = GListViewColumn.ColumnState.Normal;
 					}
 
 					column.State = GListViewColumn.ColumnState.Hilight;
@@ -1573,12 +1572,11 @@ namespace RALVORIA.UI
 				{
 					foreach (GListViewColumn col in columns)
 					{
-						GListViewColumn col2 = col;
-						if (col2.State == GListViewColumn.ColumnState.Down)
+						if (col.State == GListViewColumn.ColumnState.Down)
 							return;
-						if (col2.State == GListViewColumn.ColumnState.Hilight)
+						if (col.State == GListViewColumn.ColumnState.Hilight)
 							invalidate = true;
-						col2.State = GListViewColumn.ColumnState.Normal;
+						col.State = GListViewColumn.ColumnState.Normal;
 					}
 					if ( invalidate)
 						listViewPaint.UpdateColumnHeaders();
