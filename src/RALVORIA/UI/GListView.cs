@@ -1712,10 +1712,10 @@ namespace RALVORIA.UI
 			List<GListViewItem> checkedItems = new List<GListViewItem>();
 
 			// Only displayed rows are counted, so checked rows hidden by a filter are left out.
-			foreach (GListViewItem kasrItem in displayItems)
+			foreach (GListViewItem item in displayItems)
 			{
-				if (kasrItem.Checked)
-					checkedItems.Add(kasrItem);
+				if (item.Checked)
+					checkedItems.Add(item);
 			}
 
 			return checkedItems;
