@@ -1321,12 +1321,12 @@ namespace RALVORIA.UI
 		
 		private void UpdateScrollBars()
 		{
-			int tip = listViewPaint.GetItemsInPage();
+			int itemsInPage = listViewPaint.GetItemsInPage();
 			// One large step is one page of rows. Maximum is the row count, so the top row index
 			// can never pass the last row.
-			vScrollBar1.LargeChange = tip;			
+			vScrollBar1.LargeChange = itemsInPage;			
 			vScrollBar1.Maximum = displayItems.Count;
-			vScrollBar1.Enabled = displayItems.Count > tip;
+			vScrollBar1.Enabled = displayItems.Count > itemsInPage;
 			btnPageUp.Enabled = vScrollBar1.Enabled;
             btnPageDown.Enabled = vScrollBar1.Enabled;
 
