@@ -1538,10 +1538,10 @@ namespace RALVORIA.UI
 			{
 				// Columns grow leftward, so dragging left widens the column. Example: width 100,
 				// start x 300, pointer now 260: new width 140. The width never drops below 5.
-				int m = beforeResizeColumnWidth + startX - e.X;
-				if (m < 5)
-					m = 5;
-				columnToResize.Width = m;
+				int newWidth = beforeResizeColumnWidth + startX - e.X;
+				if (newWidth < 5)
+					newWidth = 5;
+				columnToResize.Width = newWidth;
 				listViewPaint.UpdateColumnHeaders();
 				MoveTextboxes(); // بخاطر اسکرول بارهای افقی
 				this.Invalidate();
