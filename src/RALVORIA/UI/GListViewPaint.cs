@@ -528,7 +528,7 @@ namespace RALVORIA.UI
                 right -= column2.Width + 2;
                 // Compares references only, so a distinct but equal column object is not matched,
                 // and a column not in the list throws.
-                if ((object)column2 == (object)column)
+                if (column2 == column)
                     return new Rectangle(right + 2, 2, column2.Width - 2, this.columnHeight);
 
             }
