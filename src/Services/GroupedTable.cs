@@ -271,16 +271,16 @@ namespace  Services
                 sf.LineAlignment = StringAlignment.Center;
                 sf.FormatFlags = StringFormatFlags.DirectionRightToLeft;
                 sf.Alignment = StringAlignment.Center;
-                r.X = (int)(startPoint - rowNumberWidth);
+                r.X = startPoint - rowNumberWidth;
                 r.Width = rowNumberWidth;
                 // The row number is one-based and global across all groups.
-                gr.DrawString(((int)(currentRow + 1)) + "", tableStyle.textFont, tableStyle.textBrush, r, sf);
+                gr.DrawString((currentRow + 1) + "", tableStyle.textFont, tableStyle.textBrush, r, sf);
                 startPoint -= rowNumberWidth;
             }
             for (int i = startColumn; i < endColumn; i++)
             {
                 TableColumn cp = cols[i] as TableColumn;
-                r.X = (int)(startPoint - cp.width);
+                r.X = startPoint - cp.width;
                 r.Width = cp.width;
                 sf = new StringFormat();
                 sf.LineAlignment = StringAlignment.Center;
@@ -377,7 +377,7 @@ namespace  Services
                 sf.LineAlignment = StringAlignment.Center;
                 sf.FormatFlags = StringFormatFlags.DirectionRightToLeft;
                 sf.Alignment = StringAlignment.Center;
-                r.X = (int)(startPoint - rowNumberWidth);
+                r.X = startPoint - rowNumberWidth;
                 r.Width = rowNumberWidth;
                 gr.DrawString("ردیف", headerStyle.headerFont, headerStyle.headerBrush, r, sf);
                 startPoint -= rowNumberWidth; 
@@ -385,7 +385,7 @@ namespace  Services
             for (int i = startColumn; i < endColumn; i++)
             {
                 TableColumn cp = cols[i] as TableColumn;
-                r.X = (int)(startPoint - cp.width);
+                r.X = startPoint - cp.width;
                 r.Width = cp.width;
                 sf = new StringFormat();
                 sf.LineAlignment = StringAlignment.Center;
@@ -458,7 +458,7 @@ namespace  Services
                 TableColumn tc = cols[j] as TableColumn;
                 if (tc.hasSum)
                 {
-                    r.X = (int)(startPoint - tc.width);
+                    r.X = startPoint - tc.width;
                     r.Width = tc.width;
                     sf = new StringFormat();
                     sf.LineAlignment = StringAlignment.Center;
@@ -730,7 +730,7 @@ namespace  Services
             if (printRowNumber) width -= rowNumberWidth;
             int total = GetColumnsWidth();
             // Ceiling division: total 1500 on width 700 gives 3 pages, and exactly 1400 gives 2.
-            int result = (int)(total / width) + 1;
+            int result = total / width + 1;
             if (total % width == 0) result--;
             return result;
         }
