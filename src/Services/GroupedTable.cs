@@ -169,9 +169,8 @@ namespace  Services
             pageIndex = PageIndex;
             int top = this.margins.Top + rowHeight;
             int bottom1 = top + rowHeight * 3;
-            int boounds = margins.Bottom;
             // Returns 0 without drawing when fewer than four rows fit between the margins.
-            if (bottom1 >= boounds) return 0;
+            if (bottom1 >= margins.Bottom) return 0;
             if (mShowPageHeader) top = this.margins.Top + DrawPageHeader();
 
             // If rows remain after the group counter has run past the end, the last group is
