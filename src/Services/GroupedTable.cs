@@ -202,8 +202,7 @@ namespace  Services
         }
         private int DrawGroupString(int groupIndex,int startTop)
         {
-            int topPoint = startTop;
-            RectangleF rf = new RectangleF(margins.Left,topPoint,margins.Width,rowHeight * 1.5f);
+            RectangleF rf = new RectangleF(margins.Left,startTop,margins.Width,rowHeight * 1.5f);
             gr.DrawString(groups[groupIndex] + "", groupFont, headerStyle.headerBrush, rf,groupStringFormat);
             // The caption area is 1.5 rows high, plus a 5 unit gap.
             return (int)(rf.Height) + 5;
@@ -253,8 +252,7 @@ namespace  Services
         
         private void DrawCurrentRow(int startColumn,int endColumn,int startTop,bool paintColored)
         {
-            int topPoint = startTop;
-            Rectangle r = new Rectangle(margins.Left, topPoint, margins.Width, rowHeight);
+            Rectangle r = new Rectangle(margins.Left, startTop, margins.Width, rowHeight);
             if (paintColored)
                 gr.FillRectangle(headerStyle.bgBrush, r);
             int startPoint = margins.Right;
@@ -262,7 +260,7 @@ namespace  Services
             // Odd row indexes are counted over the whole table rather than within the group, so
             // banding continues across group and page boundaries.
             if (tableStyle.colorRows && currentRow % 2 == 1)
-                gr.FillRectangle(tableStyle.brush, margins.Left, topPoint, margins.Width, rowHeight);
+                gr.FillRectangle(tableStyle.brush, margins.Left, startTop, margins.Width, rowHeight);
             StringFormat sf;
             if (printRowNumber)
             {
