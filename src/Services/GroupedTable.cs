@@ -210,7 +210,7 @@ namespace  Services
         private int DrawRelatedRows(int groupIndex,int startTop,int startColumn,int endColumn)
         {
             int topPoint = startTop;
-            int temp = currentRow;
+            int firstRow = currentRow;
             bool outOfPage = false;
             // When any column sums, one row's height is reserved above the data rows for the
             // carried-over total.
@@ -230,17 +230,17 @@ namespace  Services
             // Redraws the last row drawn on top of the header-colored fill. It runs only when the
             // group ended on this page with a row drawn, so a continued group is never colored
             // midway.
-            if (!outOfPage && mColoredLastRow && currentRow > temp)
+            if (!outOfPage && mColoredLastRow && currentRow > firstRow)
             {
                 currentRow--;
                 DrawCurrentRow(startColumn, endColumn, topPoint-rowHeight, true);
                 currentRow++;
             }
-            DrawHorizentalLines(temp, currentRow - 1);
-            MergeCells(startColumn, endColumn, temp, currentRow);
+            DrawHorizentalLines(firstRow, currentRow - 1);
+            MergeCells(startColumn, endColumn, firstRow, currentRow);
             if (GetHasSum())
             {
-                DrawSum(temp, startColumn, endColumn, currentRow);
+                DrawSum(firstRow, startColumn, endColumn, currentRow);
                 topPoint += rowHeight;
             }
             DrawBorders(topPoint);
