@@ -336,19 +336,19 @@ namespace  Services
 
             // A missing or unreadable logo is caught so the page still prints; the warning is
             // shown only on the first page to avoid repeating it for every page.
-            string exePath = "";
+            string logoPath = "";
             try
             {
                 int off = 3;
                 Rectangle r7 = new Rectangle(r6.Left + off, r6.Top + off, r6.Width - (off * 2), r6.Height - (off * 2));
-                exePath = System.IO.Path.Combine(Application.StartupPath, "Logo.jpg");
-                using (Image logo = Bitmap.FromFile(exePath))
+                logoPath = System.IO.Path.Combine(Application.StartupPath, "Logo.jpg");
+                using (Image logo = Bitmap.FromFile(logoPath))
                     gr.DrawImage(logo, r7);
             }
             catch
             {
                 if (pageIndex == 1)
-                    RALVORIA.UI.FMessageBox.ShowWarning("فايل لوگو پيدا نشد.\n"+exePath);
+                    RALVORIA.UI.FMessageBox.ShowWarning("فايل لوگو پيدا نشد.\n"+logoPath);
             }
             return barRect.Height;
         }
