@@ -494,12 +494,12 @@ namespace  Services
                     {
                         int min = i;
                         int max = i;
-                        string isE = ((object[])rows[i])[j + 1] + "";
+                        string val = ((object[])rows[i])[j + 1] + "";
 
                         for (int k = i + 1; k < endRow; k++)
                         {
-                            string isE1 = ((object[])rows[k])[j + 1] + "";
-                            if (isE == isE1) max = k; else break;
+                            string val2 = ((object[])rows[k])[j + 1] + "";
+                            if (val == val2) max = k; else break;
                         }
                         i = max;
                         if (min == max) continue;
@@ -512,7 +512,7 @@ namespace  Services
                         sf.LineAlignment = StringAlignment.Center;
                         if (tc.RTLrowData) sf.FormatFlags = StringFormatFlags.DirectionRightToLeft;
                         sf.Alignment = tc.rowDataAlignment;
-                        gr.DrawString(isE, tableStyle.textFont, tableStyle.textBrush, r, sf);
+                        gr.DrawString(val, tableStyle.textFont, tableStyle.textBrush, r, sf);
                         if (tableStyle.DrawHorizentalLines)
                         {
                             gr.DrawLine(tableStyle.horizentalLinesPen, r.Left, r.Top, r.Right, r.Top);
