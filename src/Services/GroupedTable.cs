@@ -396,14 +396,14 @@ namespace  Services
 
         private void DrawSum(int startRow,int startColumn,int endColumn,int endRow)
         {
-            // results holds this page's totals and results2 holds the totals of all rows before
-            // startRow; both are indexed from startColumn.
-            double[] results = new double[endColumn - startColumn];
-            double[] results2 = new double[endColumn - startColumn];
+            // pageSums holds this page's totals and previousSums holds the totals of all rows
+            // before startRow; both are indexed from startColumn.
+            double[] pageSums = new double[endColumn - startColumn];
+            double[] previousSums = new double[endColumn - startColumn];
             for (int j = startColumn; j < endColumn; j++)
             {
-                results[j - startColumn] = 0;
-                results2[j - startColumn] = 0;
+                pageSums[j - startColumn] = 0;
+                previousSums[j - startColumn] = 0;
             }
             StringFormat sf = new StringFormat();
             sf.LineAlignment = StringAlignment.Center;
@@ -434,7 +434,7 @@ namespace  Services
                 {
                     TableColumn tc = cols[j] as TableColumn;
                     if (tc.hasSum)
-                        results2[j - startColumn] += Convert.ToDouble(row[j + 1] + "");
+                        previousSums[j - startColumn] += Convert.ToDouble(row[j + 1] + "");
                 }
             }
             for (int i = startRow; i < endRow; i++)
@@ -444,7 +444,7 @@ namespace  Services
                 {
                     TableColumn tc = cols[j] as TableColumn;
                     if (tc.hasSum)
-                        results[j - startColumn] += Convert.ToDouble(row[j + 1] + "");
+                        pageSums[j - startColumn] += Convert.ToDouble(row[j + 1] + "");
                 }
             }            
             int startPoint = margins.Right; 
@@ -463,12 +463,12 @@ namespace  Services
                     sf.FormatFlags |= StringFormatFlags.NoWrap;
                     sf.Alignment = tc.rowDataAlignment;
                     r.Y = topPoint;
-                    gr.DrawString(StringTools.DTS(results2[j - startColumn]), tableStyle.textFont, tableStyle.textBrush, r, sf);
+                    gr.DrawString(StringTools.DTS(previousSums[j - startColumn]), tableStyle.textFont, tableStyle.textBrush, r, sf);
                     r.Y = bottomTopPoint;
                     if (endRow != rows.Count)
-                        gr.DrawString(StringTools.DTS(results[j - startColumn]), tableStyle.textFont, tableStyle.textBrush, r, sf);
+                        gr.DrawString(StringTools.DTS(pageSums[j - startColumn]), tableStyle.textFont, tableStyle.textBrush, r, sf);
                     else
-                        gr.DrawString(StringTools.DTS(results[j - startColumn] + results2[j - startColumn]), tableStyle.textFont, tableStyle.textBrush, r, sf);
+                        gr.DrawString(StringTools.DTS(pageSums[j - startColumn] + previousSums[j - startColumn]), tableStyle.textFont, tableStyle.textBrush, r, sf);
                     
                 }
                 startPoint -= tc.width;
