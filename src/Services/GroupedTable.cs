@@ -701,14 +701,14 @@ namespace  Services
             int docWidth = margins.Width;
             if (printRowNumber) docWidth -= rowNumberWidth;
             startColumn = 0;
-            int tmp = 0;
+            int sum = 0;
             // Columns are packed from the first one until their summed width passes the margin
             // width less the row number column; endColumn is exclusive. With 700 wide margins,
             // no row numbers and columns of 300, 300 and 200, endColumn is 2.
             for (int j = startColumn; j < cols.Count; j++)
             {
-                tmp += (cols[j] as TableColumn).width;
-                if (tmp > docWidth) return;
+                sum += (cols[j] as TableColumn).width;
+                if (sum > docWidth) return;
                 endColumn = j + 1;
             }
         }
