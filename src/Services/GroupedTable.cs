@@ -737,9 +737,9 @@ namespace  Services
             
             // Each group is counted as extra rows for its caption, header and 10 units of gap.
             // With rowHeight 50 and headerHeight 60 that is 3.4 rows per group.
-            double GroupLineCounti = (rowHeight * 2 + headerHeight + 10.0) / rowHeight;
-            int result = (int)((groups.Count * GroupLineCounti + rows.Count) / rpp) + 1;
-            if ((groups.Count * GroupLineCounti + rows.Count) % rpp == 0) result--;
+            double groupLineCount = (rowHeight * 2 + headerHeight + 10.0) / rowHeight;
+            int result = (int)((groups.Count * groupLineCount + rows.Count) / rpp) + 1;
+            if ((groups.Count * groupLineCount + rows.Count) % rpp == 0) result--;
             return result;
         }
 
