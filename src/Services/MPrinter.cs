@@ -29,18 +29,15 @@ namespace Services
         }
         public static int GetTextHeight(Graphics gr, string Text, Font font, SizeF size)
         {
-            SizeF sSize = gr.MeasureString(Text, font, size);
-            return (int)sSize.Height;
+            return (int)gr.MeasureString(Text, font, size).Height;
         }
         public static SizeF GetTextSize(Graphics gr, string Text, Font font)
         {
-            SizeF sSize = gr.MeasureString(Text, font);
-            return sSize;
+            return gr.MeasureString(Text, font);
         }
         public static SizeF GetTextSize(Graphics gr, string Text, Font font, SizeF size)
         {
-            SizeF sSize = gr.MeasureString(Text, font, size);
-            return sSize;
+            return gr.MeasureString(Text, font, size);
         }
 
         public static int DrawText(Graphics gr, string Text, Font font, Brush brush, Rectangle margins)
