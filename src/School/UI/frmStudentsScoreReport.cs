@@ -119,18 +119,18 @@ namespace School.UI
             // Index of the first row on this page. FillTable pads every group to a multiple of ten
             // rows, so this row always holds a real student, and that student's course, school and
             // teacher fill the header and footer. For example, page 3 starts at alldata[20].
-            int temp = (PageIndex - 1) * 10;
+            int firstRow = (PageIndex - 1) * 10;
             // If the table reports more pages than there are data rows, this guard leaves the
             // extra page blank instead of reading past the end of alldata.
-            if (temp < alldata.Count)
+            if (firstRow < alldata.Count)
             {
                 // The table is drawn before the header and footer, so text drawn later sits on top
                 // wherever the areas touch.
                 table.Print(e.Graphics, r1, PageIndex, false);
-                DrawHeader(e.Graphics, (Student)alldata[temp][0], e.MarginBounds);
+                DrawHeader(e.Graphics, (Student)alldata[firstRow][0], e.MarginBounds);
 
                 Rectangle r2 = new Rectangle(e.MarginBounds.Left, e.MarginBounds.Bottom - MPrinter.CTI(2.2), e.MarginBounds.Width, MPrinter.CTI(2.3));
-                DrawFooter(e.Graphics, r2, (Student)alldata[temp][0]);
+                DrawFooter(e.Graphics, r2, (Student)alldata[firstRow][0]);
 
                 // PageIndex is still the current page while the header is drawn, because
                 // DrawHeader prints it as "page N of M". It only advances after the header and
