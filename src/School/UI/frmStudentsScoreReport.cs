@@ -287,12 +287,12 @@ namespace School.UI
                 if (student.StCourse.CID != lastCID)
                 {
                     rowCounter = 0;
-                    // temp is the number of blank rows needed to finish the current page. A value
-                    // of 10 means the page is still empty, so nothing is added.
-                    int temp = 10 - partCounter;
-                    if (temp != 10)
+                    // blankRows is the number of blank rows needed to finish the current page. A
+                    // value of 10 means the page is still empty, so nothing is added.
+                    int blankRows = 10 - partCounter;
+                    if (blankRows != 10)
                     {
-                        for (int i = 0; i < temp; i++)
+                        for (int i = 0; i < blankRows; i++)
                         {
                             // A blank filler row takes one place in alldata so that alldata stays
                             // aligned with the table's rows.
@@ -305,10 +305,10 @@ namespace School.UI
                 }
                 else if (student.StuTeacher.Replace(" ", "").Replace("ي", "ی") != lastTeacher)
                 {
-                    int temp = 10 - partCounter;
-                    if (temp != 10)
+                    int blankRows = 10 - partCounter;
+                    if (blankRows != 10)
                     {
-                        for (int i = 0; i < temp; i++)
+                        for (int i = 0; i < blankRows; i++)
                         {
                             alldata.Add(new object[] { new ExportingStudent(), 0 });
                             table.AddRow("", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
@@ -352,10 +352,10 @@ namespace School.UI
 
             // The last group is padded to a full page as well, so alldata.Count is always a
             // multiple of ten.
-            int temp2 = 10 - partCounter;
-            if (temp2 != 10)
+            int lastBlankRows = 10 - partCounter;
+            if (lastBlankRows != 10)
             {
-                for (int i = 0; i < temp2; i++)
+                for (int i = 0; i < lastBlankRows; i++)
                 {
                     alldata.Add(new object[] { new ExportingStudent(), 0 });
                     table.AddRow("", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
