@@ -232,9 +232,9 @@ namespace School.UI
         /// </summary>
         private void FillTable()
         {
-            double dark = 1;
-            double regular = 1;
-            table = new Table(regular, dark, false);
+            double headerHeight = 1;
+            double rowHeight = 1;
+            table = new Table(rowHeight, headerHeight, false);
             // The table's own header is hidden with white on white and a 1pt font, because
             // DrawHeader draws the column captions by hand.
             table.SetHeaderStyle(Brushes.White, Pens.White, HeaderStyle.HeaderStyleBorder.NoLine, new Font("Arial", 1.0f), Brushes.White);
