@@ -399,15 +399,15 @@ namespace School.UI
             text = "لیست نمرات دانش آموزان هنرستان کاردانش دخترانه       پسرانه       " + student.StCourse.CTerm.TSchool.SName + " منطقه " + student.StCourse.CTerm.TSchool.SRegion + " ناحیه " + student.StCourse.CTerm.TSchool.SArea;
             int centerPoint = (rectangleForTitle.Left + rectangleForTitle.Right) / 2;
             size = gr.MeasureString(text, fn2);
-            // templocation is the right end of the centered title, which is the center plus half
+            // titleRight is the right end of the centered title, which is the center plus half
             // its measured width. The girls and boys boxes are placed at fixed offsets back from
             // that point, so they land next to their words in the title. If you edit the title
             // text, these offsets must be adjusted.
-            int templocation = centerPoint + (int)(size.Width / 2);
+            int titleRight = centerPoint + (int)(size.Width / 2);
             gr.DrawString(text, fn2, Brushes.Black, centerPoint, rectangleForTitle.Top, centerFormat);
 
             // ساخت مربع دخترانه
-            Rectangle girlsSquare = new Rectangle(templocation - MPrinter.CTI(6.9), rectangleForTitle.Top - MPrinter.CTI(0.1), 20, 20);
+            Rectangle girlsSquare = new Rectangle(titleRight - MPrinter.CTI(6.9), rectangleForTitle.Top - MPrinter.CTI(0.1), 20, 20);
             // SGender true marks the girls box with a cross, and false marks the boys box. The
             // other box is drawn empty.
             if (student.StCourse.CTerm.TSchool.SGender == true)
@@ -420,7 +420,7 @@ namespace School.UI
                 gr.DrawRectangle(Pens.Black, girlsSquare);
 
             // ساخت مربع پسرانه
-            Rectangle boysSquare = new Rectangle(templocation - MPrinter.CTI(8.5), rectangleForTitle.Top - MPrinter.CTI(0.1), 20, 20);
+            Rectangle boysSquare = new Rectangle(titleRight - MPrinter.CTI(8.5), rectangleForTitle.Top - MPrinter.CTI(0.1), 20, 20);
             if (student.StCourse.CTerm.TSchool.SGender == false)
             {
                 gr.DrawRectangle(Pens.Black, boysSquare);
