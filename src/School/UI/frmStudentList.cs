@@ -88,8 +88,7 @@ namespace School.UI
             try
             {
 
-                RALVORIA.UI.GListViewItem item = this.gListView1.SelectedItem;
-                if (item != null)
+                if (this.gListView1.SelectedItem != null)
                 {
                     // This handler is also wired to the list's ListDoubleClick, so it runs from
                     // either the button or a double-click on a row.
