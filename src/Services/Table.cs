@@ -535,7 +535,7 @@ namespace Services
 		{
 			endRow=startRow=endColumn=startColumn=0;
 
-			int rppp=GetRowsPerPage();
+			int rpp=GetRowsPerPage();
 			int hpp=GetHorizentalPageCount();
 
 			int vpIndex=0;
@@ -544,8 +544,8 @@ namespace Services
 			vpIndex=(pageIndex-1)/hpp;
 			hpIndex=(pageIndex-1)%hpp;
 
-			startRow=vpIndex*rppp;
-			endRow=startRow+rppp;
+			startRow=vpIndex*rpp;
+			endRow=startRow+rpp;
 
 			if(endRow>rows.Count)endRow=rows.Count;
 			//Page Width
@@ -616,9 +616,9 @@ namespace Services
 		/// </summary>
 		int GetVerticalPageCount()
 		{
-			int rppp=GetRowsPerPage();
-			int res=rows.Count/rppp+1;
-			if(rows.Count%rppp==0)res--;
+			int rpp=GetRowsPerPage();
+			int res=rows.Count/rpp+1;
+			if(rows.Count%rpp==0)res--;
 			return res;
 		}
 
