@@ -389,13 +389,13 @@ namespace School.UI
             nearFormat.Alignment = StringAlignment.Near;
 
             // درج تصاویر فنی و حرفه ای و آموزش فنی و حرفه ای
-            Rectangle fanniPic = new Rectangle(area.Left, area.Top, MPrinter.CTI(3), MPrinter.CTI(2));
-            gr.DrawImage(Resources.vezarat, fanniPic);
-            Rectangle vezaratPic = new Rectangle(area.Right - MPrinter.CTI(3), area.Top, MPrinter.CTI(3), MPrinter.CTI(2));
-            gr.DrawImage(Resources.fanni, vezaratPic);
+            Rectangle vezaratPic = new Rectangle(area.Left, area.Top, MPrinter.CTI(3), MPrinter.CTI(2));
+            gr.DrawImage(Resources.vezarat, vezaratPic);
+            Rectangle fanniPic = new Rectangle(area.Right - MPrinter.CTI(3), area.Top, MPrinter.CTI(3), MPrinter.CTI(2));
+            gr.DrawImage(Resources.fanni, fanniPic);
 
             // درج متن لیست نمرات دانش آموزان
-            Rectangle rectangleForTitle = new Rectangle(fanniPic.Right, fanniPic.Top + MPrinter.CTI(0.3), vezaratPic.Left - fanniPic.Right, MPrinter.CTI(1));
+            Rectangle rectangleForTitle = new Rectangle(vezaratPic.Right, vezaratPic.Top + MPrinter.CTI(0.3), fanniPic.Left - vezaratPic.Right, MPrinter.CTI(1));
             text = "لیست نمرات دانش آموزان هنرستان کاردانش دخترانه       پسرانه       " + student.StCourse.CTerm.TSchool.SName + " منطقه " + student.StCourse.CTerm.TSchool.SRegion + " ناحیه " + student.StCourse.CTerm.TSchool.SArea;
             int centerPoint = (rectangleForTitle.Left + rectangleForTitle.Right) / 2;
             size = gr.MeasureString(text, fn2);
@@ -433,7 +433,7 @@ namespace School.UI
             // درج متن شهر استان سال تحصیلی و ترم
             text = "شهر  " + student.StCourse.CTerm.TSchool.SCity + "  استان  " + student.StCourse.CTerm.TSchool.SProvince;
             string text2 = text + "  دیماه        خردادماه        شهریورماه        سال تحصیلی  " + student.StCourse.CTerm.TYear;
-            rectangleForTitle = new Rectangle(fanniPic.Right, fanniPic.Top + MPrinter.CTI(1.1), vezaratPic.Left - fanniPic.Right, MPrinter.CTI(1));
+            rectangleForTitle = new Rectangle(vezaratPic.Right, vezaratPic.Top + MPrinter.CTI(1.1), fanniPic.Left - vezaratPic.Right, MPrinter.CTI(1));
             gr.DrawString(text2, fn1, Brushes.Black, rectangleForTitle, centerFormat);
 
             centerPoint = (rectangleForTitle.Left + rectangleForTitle.Right) / 2;
@@ -478,7 +478,7 @@ namespace School.UI
             gr.DrawString("صفحه  " + PageIndex + "  از  " + table.GetTotalPageCount(), fn1, Brushes.Black, (rectangleForTitle.Left + rectangleForTitle.Right) / 2, rectangleForTitle.Top + MPrinter.CTI(0.7), centerFormat);
             
             Rectangle rect1, rect2, rect3;
-            Rectangle bigRectangle = new Rectangle(fanniPic.Left, fanniPic.Bottom + MPrinter.CTI(0.4), area.Width, MPrinter.CTI(2.5));
+            Rectangle bigRectangle = new Rectangle(vezaratPic.Left, vezaratPic.Bottom + MPrinter.CTI(0.4), area.Width, MPrinter.CTI(2.5));
             gr.DrawRectangle(new Pen(Color.Black, 2), bigRectangle);
 
             text = "مسئول تنظیم و کنترل لیست:";
