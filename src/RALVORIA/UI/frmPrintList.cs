@@ -97,6 +97,7 @@ namespace RALVORIA.UI
                 {
                     components.Dispose();
                 }
+                printPreviewDialog1.Dispose();
             }
             base.Dispose(disposing);
         }

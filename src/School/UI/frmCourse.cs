@@ -87,6 +87,7 @@ namespace School.UI
 					major = frm.SelectedMajor;
 					txtMajor.Text = major.ToString();
 				}
+				frm.Dispose();
 			}
 			catch (Exception ex)
 			{

@@ -44,6 +44,7 @@ namespace School.UI
                         return;
                     }
                     school = f.Theschool;
+                    f.Dispose();
                 }
                 else
                 {
@@ -58,6 +59,7 @@ namespace School.UI
                         Environment.Exit(0);
                         return;
                     }
+                    F.Dispose();
                 }
                 // Both paths reach this line. It makes sure the created school and the loaded
                 // school share the handler's connection.
@@ -106,6 +108,7 @@ namespace School.UI
                 }
                 frmSchool Cf = new frmSchool(school, null);
                 Cf.ShowDialog(); 
+                Cf.Dispose();
             }
             catch (Exception x) { RALVORIA.UI.FMessageBox.ShowError(x.Message); }
         }
@@ -182,6 +185,7 @@ namespace School.UI
             }
             frmTerm F = new frmTerm(school);
             F.ShowDialog();
+            F.Dispose();
         }
 
         private void miCourseinfo_Click(object sender, EventArgs e)
@@ -203,6 +207,7 @@ namespace School.UI
             }
             frmCourse F = new frmCourse(school);
             F.ShowDialog();
+            F.Dispose();
         }
 
         private void miCourseList_Click(object sender, EventArgs e)
@@ -242,6 +247,7 @@ namespace School.UI
             }
             frmStudentInfo F = new frmStudentInfo(school);
             F.ShowDialog();
+            F.Dispose();
         }
 
         private void miTermList_Click(object sender, EventArgs e)
@@ -306,10 +312,14 @@ namespace School.UI
             fol.ShowNewFolderButton = true;
 
             if (fol.ShowDialog() == DialogResult.Cancel)
+            {
+                fol.Dispose();
                 return;
+            }
             // The export file is named after the school, for example "<folder>\<SName>.sdat". An
             // existing file of that name is written to by ExportTo.
             string fpath = fol.SelectedPath + "\\" + school.SName + ".sdat";
+            fol.Dispose();
 
             // This starts as null so it can be read after the try block. That line is reached only
             // when ExportTo succeeded, because the catch returns.
@@ -360,16 +370,20 @@ namespace School.UI
             sf.Filter = "School Backup Files(*.sbk)|*.sbk";
             sf.OverwritePrompt=true;
             if (sf.ShowDialog()==DialogResult.Cancel)
+            {
+                sf.Dispose();
                 return;
+            }
             this.Cursor = Cursors.WaitCursor;
             try
             {
                 ZipCompress.Compress(Application.StartupPath + "\\school.mdb", sf.FileName);
             }
-            catch (Exception x) { RALVORIA.UI.FMessageBox.ShowError(x.Message); return; }
+            catch (Exception x) { RALVORIA.UI.FMessageBox.ShowError(x.Message); sf.Dispose(); return; }
             finally { this.Cursor = Cursors.Default; }
             RALVORIA.UI.FMessageBox.ShowInformation("فايل پشتيباني با موفقيت ساخته شد."+
                 "\n\n\nآدرس فايل خروجي : \n" + sf.FileName);
+            sf.Dispose();
         }
 
         /// <summary>
@@ -382,7 +396,10 @@ namespace School.UI
             of.Filter = "School Backup Files(*.sbk)|*.sbk";
             of.CheckFileExists = true;
             if (of.ShowDialog() == DialogResult.Cancel)
+            {
+                of.Dispose();
                 return;
+            }
             this.Cursor = Cursors.WaitCursor;
             try
             {
@@ -390,7 +407,7 @@ namespace School.UI
 
             }
             catch (Exception x) { RALVORIA.UI.FMessageBox.ShowError(x.Message); return; }
-            finally { this.Cursor = Cursors.Default; }
+            finally { this.Cursor = Cursors.Default; of.Dispose(); }
 
             RALVORIA.UI.FMessageBox.ShowInformation("فايل پشتيباني با موفقيت جايگزين شد.");
             
@@ -402,7 +419,10 @@ namespace School.UI
             // dialog is not cancelled.
             frmChangePassword F = new frmChangePassword(school.Password);
             if (F.ShowDialog() == DialogResult.Cancel)
+            {
+                F.Dispose();
                 return;
+            }
             try
             {
                 school.SetPassword(F.newPassword);
@@ -412,7 +432,7 @@ namespace School.UI
             {
                 RALVORIA.UI.FMessageBox.ShowError(x.Message);
             }
-            
+            F.Dispose();
         }
 
         private void تهیهپشتیبانToolStripMenuItem_Click(object sender, EventArgs e)

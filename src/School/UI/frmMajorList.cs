@@ -63,6 +63,7 @@ namespace School.UI
                 frmMajor.ShowDialog();
                 if (frmMajor.ModifiedMajor != null)
                     gListView1.AddItem(true, frmMajor.ModifiedMajor, MajorFields(frmMajor.ModifiedMajor));
+                frmMajor.Dispose();
             }
             catch (Exception exception)
             {
@@ -79,6 +80,7 @@ namespace School.UI
                     frmMajor frmMajor = new frmMajor(gListView1.SelectedItem.Tag as Major);
                     frmMajor.ShowDialog();
                     gListView1.UpdateSelectedItem(frmMajor.ModifiedMajor, MajorFields(frmMajor.ModifiedMajor));
+                    frmMajor.Dispose();
                 }
                 else
                     FMessageBox.ShowWarning("ابتدا یک ردیف را انتخاب کنید.");

@@ -76,6 +76,7 @@ namespace School.UI
                     frmStudentInfo frm = new frmStudentInfo(this.cmbMajor.SelectedItem as School.DomainClasses.Course);
                     frm.Owner = this;
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
             catch (System.Exception ex)
@@ -95,6 +96,7 @@ namespace School.UI
                     frmStudentInfo frm = new frmStudentInfo(this.gListView1.SelectedItem.Tag as School.DomainClasses.Student);
                     frm.Owner = this;
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
                 else
                     RALVORIA.UI.FMessageBox.ShowWarning("ابتدا یک ردیف را انتخاب کنید.");

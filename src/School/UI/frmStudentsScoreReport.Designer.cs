@@ -17,6 +17,8 @@ namespace School.UI
             {
                 components.Dispose();
             }
+            if (disposing)
+                printPreviewDialog1.Dispose();
             base.Dispose(disposing);
         }
 

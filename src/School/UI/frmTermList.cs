@@ -48,6 +48,7 @@ namespace School.UI
                 frmTerm.ShowDialog();
                 if (frmTerm.ModifiedTerm != null)
                     gListView1.AddItem(true, frmTerm.ModifiedTerm, frmTerm.ModifiedTerm.TName, frmTerm.ModifiedTerm.TYear);
+                frmTerm.Dispose();
             }
             catch (Exception exception)
             {
@@ -64,6 +65,7 @@ namespace School.UI
                     frmTerm frmTerm = new frmTerm(gListView1.SelectedItem.Tag as Term);
                     frmTerm.ShowDialog();
                     gListView1.UpdateSelectedItem(frmTerm.ModifiedTerm, frmTerm.ModifiedTerm.TName, frmTerm.ModifiedTerm.TYear);
+                    frmTerm.Dispose();
                 }
                 else
                     FMessageBox.ShowWarning("ابتدا یک ردیف را انتخاب کنید.");
