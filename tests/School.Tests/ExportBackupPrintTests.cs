@@ -6,6 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using RALVORIA.UI;
 using School.DomainClasses;
 using School.Services;
 using School.UI;
@@ -163,6 +165,18 @@ namespace School.Tests
                 IEnumerable<string> pages = Enumerable.Range(0, 4).Select(p => string.Join(",",
                     rows.Skip(p * 10).Take(10).Select(r => r[0]).OfType<Student>().Select(s => s.StCourse.CID + s.StuTeacher).Distinct()));
                 Assert.Equal(new[] { a.CID + "احمد", a.CID + "احمد", a.CID + "بهرام", b.CID + "احمد" }, pages);
+            }
+        }
+
+        [Fact]
+        public void PrintFormsDisposeTheirPreviewWithThem()
+        {
+            // The preview is held outside components; left to the finalizer, Mono's Form.Dispose could end the program.
+            foreach (Form form in new Form[] { new frmStudentsScoreReport(NewTerm(TestDatabase.CreateSchool())), new frmPrintList(new GListView()) })
+            {
+                Form preview = (Form)Private(form, "printPreviewDialog1");
+                form.Dispose();
+                Assert.True(preview.IsDisposed);
             }
         }
     }
